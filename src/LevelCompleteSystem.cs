@@ -23,9 +23,11 @@ public class LevelCompleteSystem : ReactiveSystem<GameEntity>
         _shapeEntities = _contexts.game.GetGroup(GameMatcher.AllOf(GameMatcher.Shape).NoneOf(GameMatcher.Destroyed));
     }
 
+    protected override ICollector<GameEntity> GetTrigger(IContext<GameEntity> context) => context.CreateCollector(GameMatcher.Shape);
+
     protected override bool Filter(GameEntity entity)
     {
-        // Runs only while a level is loaded; any game-context change triggers a fresh check.
+        // Runs only while a level is loaded; any shape change triggers a fresh check.
         return _contexts.game.hasLevelShape;
     }
 

@@ -84,7 +84,7 @@ public class SkipLevelView : MonoBehaviour, IAnyLevelCompleteListener, IAnyCurre
         }
         else
         {
-            _showDelayedTween?.Kill(true);
+            _showDelayedTween?.Kill();
             _showDelayedTween = DOVirtual.DelayedCall(10, () =>
             {
                 gameObject.SetActive(true);

@@ -13,6 +13,8 @@ public class ToggleGameMenuSystem : ReactiveSystem<GameEntity>
         _contexts = contexts;
     }
 
+    protected override ICollector<GameEntity> GetTrigger(IContext<GameEntity> context) => context.CreateCollector(GameMatcher.GameMenu);
+
     protected override bool Filter(GameEntity entity)
     {
         return true;

@@ -17,6 +17,8 @@ public partial class ToggleMainMenuSystem : ReactiveSystem<GameEntity>, IInitial
         UpdateMainMenuVisible();
     }
 
+    protected override ICollector<GameEntity> GetTrigger(IContext<GameEntity> context) => context.CreateCollector(GameMatcher.CurrentLevel.AddedOrRemoved(), GameMatcher.Pause.AddedOrRemoved());
+
     protected override bool Filter(GameEntity entity) => true;
 
     protected override void Execute(List<GameEntity> entities)

@@ -1,0 +1,5 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+[App, Unique, FlagPrefix("are")]
+public sealed class AdsDisabledComponent : IComponent { }

@@ -1,0 +1,3 @@
+public sealed class AnyCloseAllPopupsListenerComponent : Entitas.IComponent {
+    public System.Collections.Generic.List<IAnyCloseAllPopupsListener> value;
+}

@@ -1,0 +1,3 @@
+public sealed class AnyCurrentLevelListenerComponent : Entitas.IComponent {
+    public System.Collections.Generic.List<IAnyCurrentLevelListener> value;
+}

@@ -1,0 +1,3 @@
+public sealed class AnyGameInitializedListenerComponent : Entitas.IComponent {
+    public System.Collections.Generic.List<IAnyGameInitializedListener> value;
+}

@@ -1,0 +1,3 @@
+public sealed class AnyLocalizationListenerComponent : Entitas.IComponent {
+    public System.Collections.Generic.List<IAnyLocalizationListener> value;
+}

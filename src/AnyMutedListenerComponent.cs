@@ -1,0 +1,3 @@
+public sealed class AnyMutedListenerComponent : Entitas.IComponent {
+    public System.Collections.Generic.List<IAnyMutedListener> value;
+}

@@ -1,0 +1,3 @@
+public sealed class AnyMutedRemovedListenerComponent : Entitas.IComponent {
+    public System.Collections.Generic.List<IAnyMutedRemovedListener> value;
+}

@@ -1,0 +1,3 @@
+public sealed class AnyPauseListenerComponent : Entitas.IComponent {
+    public System.Collections.Generic.List<IAnyPauseListener> value;
+}

@@ -1,0 +1,3 @@
+public sealed class AnyPauseRemovedListenerComponent : Entitas.IComponent {
+    public System.Collections.Generic.List<IAnyPauseRemovedListener> value;
+}

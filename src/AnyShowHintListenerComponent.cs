@@ -1,0 +1,3 @@
+public sealed class AnyShowHintListenerComponent : Entitas.IComponent {
+    public System.Collections.Generic.List<IAnyShowHintListener> value;
+}

@@ -1,0 +1,3 @@
+public sealed class AnyTutorialListenerComponent : Entitas.IComponent {
+    public System.Collections.Generic.List<IAnyTutorialListener> value;
+}

@@ -1,0 +1,33 @@
+using System.Collections.Generic;
+using Entitas;
+
+public sealed class AnyVibrationEnabledRemovedEventSystem : ReactiveSystem<AppEntity> {
+
+    readonly IGroup<AppEntity> _listeners;
+    readonly List<AppEntity> _entityBuffer = new List<AppEntity>();
+    readonly List<IAnyVibrationEnabledRemovedListener> _listenerBuffer = new List<IAnyVibrationEnabledRemovedListener>();
+
+    public AnyVibrationEnabledRemovedEventSystem(Contexts contexts) : base(contexts.app) {
+        _listeners = contexts.app.GetGroup(AppMatcher.AnyVibrationEnabledRemovedListener);
+    }
+
+    protected override ICollector<AppEntity> GetTrigger(IContext<AppEntity> context) {
+        return context.CreateCollector(AppMatcher.VibrationEnabled.Removed());
+    }
+
+    protected override bool Filter(AppEntity entity) {
+        return !entity.isVibrationEnabled;
+    }
+
+    protected override void Execute(List<AppEntity> entities) {
+        foreach (var e in entities) {
+            foreach (var listenerEntity in _listeners.GetEntities(_entityBuffer)) {
+                _listenerBuffer.Clear();
+                _listenerBuffer.AddRange(listenerEntity.anyVibrationEnabledRemovedListener.value);
+                foreach (var listener in _listenerBuffer) {
+                    listener.OnAnyVibrationEnabledRemoved(e);
+                }
+            }
+        }
+    }
+}

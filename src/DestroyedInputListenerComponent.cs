@@ -1,0 +1,3 @@
+public sealed class DestroyedInputListenerComponent : Entitas.IComponent {
+    public System.Collections.Generic.List<IDestroyedInputListener> value;
+}

@@ -1,0 +1,5 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+[App, Unique, Event(EventTarget.Any)]
+public sealed class GameInitializedComponent : IComponent { }

@@ -1,0 +1,3 @@
+public interface IAnyCloseAllPopupsListener {
+    void OnAnyCloseAllPopups(GameEntity entity);
+}

@@ -1,0 +1,3 @@
+public interface IAnyGameInitializedListener {
+    void OnAnyGameInitialized(AppEntity entity);
+}

@@ -1,0 +1,3 @@
+public interface IAnyLevelCompleteListener {
+    void OnAnyLevelComplete(GameEntity entity);
+}

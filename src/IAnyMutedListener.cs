@@ -1,0 +1,3 @@
+public interface IAnyMutedListener {
+    void OnAnyMuted(AudioEntity entity);
+}

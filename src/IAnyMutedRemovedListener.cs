@@ -1,0 +1,3 @@
+public interface IAnyMutedRemovedListener {
+    void OnAnyMutedRemoved(AudioEntity entity);
+}

@@ -1,0 +1,3 @@
+public interface IAnyPauseListener {
+    void OnAnyPause(GameEntity entity);
+}

@@ -1,0 +1,3 @@
+public interface IAnyShowHintRemovedListener {
+    void OnAnyShowHintRemoved(GameEntity entity);
+}

@@ -1,0 +1,3 @@
+public interface IAnyStartLevelListener {
+    void OnAnyStartLevel(InputEntity entity, int value, bool isRestart);
+}

@@ -1,0 +1,3 @@
+public interface IAnyTutorialRemovedListener {
+    void OnAnyTutorialRemoved(GameEntity entity);
+}

@@ -1,0 +1,3 @@
+public interface IAnyTutorialStepListener {
+    void OnAnyTutorialStep(GameEntity entity, int value);
+}

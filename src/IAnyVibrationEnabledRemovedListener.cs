@@ -1,0 +1,3 @@
+public interface IAnyVibrationEnabledRemovedListener {
+    void OnAnyVibrationEnabledRemoved(AppEntity entity);
+}

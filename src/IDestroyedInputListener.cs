@@ -1,0 +1,3 @@
+public interface IDestroyedInputListener {
+    void OnDestroyedInput(InputEntity entity);
+}

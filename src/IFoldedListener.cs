@@ -1,0 +1,3 @@
+public interface IFoldedListener {
+    void OnFolded(GameEntity entity, bool success, int mirrorAxis, int mirrorSign, int mirrorEdge);
+}

@@ -1,0 +1,3 @@
+public interface IGameDestroyedListener {
+    void OnDestroyed(GameEntity entity);
+}

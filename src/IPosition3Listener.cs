@@ -1,0 +1,3 @@
+public interface IPosition3Listener {
+    void OnPosition3(GameEntity entity, UnityEngine.Vector3 value);
+}

@@ -1,0 +1,3 @@
+public interface ISelectedShapeListener {
+    void OnSelectedShape(GameEntity entity);
+}

@@ -1,0 +1,3 @@
+public interface ISelectedShapeRemovedListener {
+    void OnSelectedShapeRemoved(GameEntity entity);
+}

@@ -1,0 +1,3 @@
+public interface IShapeColorListener {
+    void OnShapeColor(GameEntity entity, int value);
+}

@@ -1,0 +1,3 @@
+public interface IShapeCompleteListener {
+    void OnShapeComplete(GameEntity entity);
+}

@@ -1,0 +1,3 @@
+public interface IShowHintListener {
+    void OnShowHint(GameEntity entity);
+}

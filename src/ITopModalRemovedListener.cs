@@ -1,0 +1,3 @@
+public interface ITopModalRemovedListener {
+    void OnTopModalRemoved(GameEntity entity);
+}

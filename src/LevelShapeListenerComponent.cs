@@ -1,0 +1,3 @@
+public sealed class LevelShapeListenerComponent : Entitas.IComponent {
+    public System.Collections.Generic.List<ILevelShapeListener> value;
+}

@@ -1,0 +1,8 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+[App, Unique]
+public sealed class MainCameraComponent : IComponent
+{
+    public MainCameraView Value;
+}

@@ -1,0 +1,5 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+[Game]
+public sealed class PooledComponent : IComponent { }

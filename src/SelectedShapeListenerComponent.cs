@@ -1,0 +1,3 @@
+public sealed class SelectedShapeListenerComponent : Entitas.IComponent {
+    public System.Collections.Generic.List<ISelectedShapeListener> value;
+}

@@ -1,0 +1,3 @@
+public sealed class ShapeColorListenerComponent : Entitas.IComponent {
+    public System.Collections.Generic.List<IShapeColorListener> value;
+}

@@ -1,0 +1,3 @@
+public sealed class ShapeCompleteListenerComponent : Entitas.IComponent {
+    public System.Collections.Generic.List<IShapeCompleteListener> value;
+}

@@ -1,0 +1,3 @@
+public sealed class ShapeListenerComponent : Entitas.IComponent {
+    public System.Collections.Generic.List<IShapeListener> value;
+}

@@ -1,0 +1,3 @@
+public sealed class ShowHintListenerComponent : Entitas.IComponent {
+    public System.Collections.Generic.List<IShowHintListener> value;
+}
