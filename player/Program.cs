@@ -69,7 +69,7 @@ public static class Program
         EngineLoop.Quit();
     }
 
-    private static void Run(float seconds)
+    public static void Run(float seconds)
     {
         for (var i = 0; i < Math.Max(1, (int) Math.Round(seconds / FrameTime)); i++)
         {
@@ -80,7 +80,7 @@ public static class Program
     /// <summary>
     /// A press, release and click on the object at that name path, as a finger would make them.
     /// </summary>
-    private static void Tap(string path)
+    public static void Tap(string path)
     {
         var target = FindPath(path);
         if (target == null)
@@ -99,7 +99,7 @@ public static class Program
     /// A drag that starts on board cell (x, y). An open screen covers the board and takes it; else a
     /// shape tile there takes it, else the drag area behind the board.
     /// </summary>
-    private static void Swipe(int x, int y, string direction)
+    public static void Swipe(int x, int y, string direction)
     {
         var delta = direction switch
         {
@@ -175,7 +175,7 @@ public static class Program
     /// Prints each open screen of the game canvas with its texts, buttons and switches, then the
     /// board.
     /// </summary>
-    private static void Show()
+    public static void Show()
     {
         var canvas = Contexts.sharedInstance.game.gameCanvasEntity.view.Value.transform;
         for (var i = 0; i < canvas.childCount; i++)

@@ -307,24 +307,6 @@ public sealed class AppEntity : Entity {
     public ProgressComponent progress { get { return (ProgressComponent)GetComponent(AppComponentsLookup.Progress); } }
     public bool hasProgress { get { return HasComponent(AppComponentsLookup.Progress); } }
 
-    public void AddProgress(float newValue) {
-        var index = AppComponentsLookup.Progress;
-        var component = (ProgressComponent)CreateComponent(index, typeof(ProgressComponent));
-        component.Value = newValue;
-        AddComponent(index, component);
-    }
-
-    public void ReplaceProgress(float newValue) {
-        var index = AppComponentsLookup.Progress;
-        var component = (ProgressComponent)CreateComponent(index, typeof(ProgressComponent));
-        component.Value = newValue;
-        ReplaceComponent(index, component);
-    }
-
-    public void RemoveProgress() {
-        RemoveComponent(AppComponentsLookup.Progress);
-    }
-
     static readonly UserAffectedByGdprComponent userAffectedByGdprComponent = new UserAffectedByGdprComponent();
 
     public bool isUserAffectedByGdpr {

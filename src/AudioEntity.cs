@@ -92,17 +92,6 @@ public sealed class AudioEntity : Entity {
         AddComponent(index, component);
     }
 
-    public void ReplaceAudio(UnityEngine.AudioClip newValue) {
-        var index = AudioComponentsLookup.Audio;
-        var component = (AudioComponent)CreateComponent(index, typeof(AudioComponent));
-        component.Value = newValue;
-        ReplaceComponent(index, component);
-    }
-
-    public void RemoveAudio() {
-        RemoveComponent(AudioComponentsLookup.Audio);
-    }
-
     static readonly MutedComponent mutedComponent = new MutedComponent();
 
     public bool isMuted {
@@ -134,14 +123,4 @@ public sealed class AudioEntity : Entity {
         AddComponent(index, component);
     }
 
-    public void ReplaceVolume(float newValue) {
-        var index = AudioComponentsLookup.Volume;
-        var component = (VolumeComponent)CreateComponent(index, typeof(VolumeComponent));
-        component.Value = newValue;
-        ReplaceComponent(index, component);
-    }
-
-    public void RemoveVolume() {
-        RemoveComponent(AudioComponentsLookup.Volume);
-    }
 }

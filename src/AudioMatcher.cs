@@ -3,22 +3,6 @@ using Entitas.CodeGeneration.Attributes;
 
 public sealed class AudioMatcher {
 
-    public static IAllOfMatcher<AudioEntity> AllOf(params int[] indices) {
-        return Matcher<AudioEntity>.AllOf(indices);
-    }
-
-    public static IAllOfMatcher<AudioEntity> AllOf(params IMatcher<AudioEntity>[] matchers) {
-        return Matcher<AudioEntity>.AllOf(matchers);
-    }
-
-    public static IAnyOfMatcher<AudioEntity> AnyOf(params int[] indices) {
-        return Matcher<AudioEntity>.AnyOf(indices);
-    }
-
-    public static IAnyOfMatcher<AudioEntity> AnyOf(params IMatcher<AudioEntity>[] matchers) {
-        return Matcher<AudioEntity>.AnyOf(matchers);
-    }
-
     static IMatcher<AudioEntity> _matcherAnyMutedListener;
     public static IMatcher<AudioEntity> AnyMutedListener {
         get {
@@ -71,16 +55,4 @@ public sealed class AudioMatcher {
         }
     }
 
-    static IMatcher<AudioEntity> _matcherVolume;
-    public static IMatcher<AudioEntity> Volume {
-        get {
-            if (_matcherVolume == null) {
-                var matcher = (Matcher<AudioEntity>)Matcher<AudioEntity>.AllOf(AudioComponentsLookup.Volume);
-                matcher.componentNames = AudioComponentsLookup.componentNames;
-                _matcherVolume = matcher;
-            }
-
-            return _matcherVolume;
-        }
-    }
 }

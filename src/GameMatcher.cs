@@ -3,20 +3,8 @@ using Entitas.CodeGeneration.Attributes;
 
 public sealed class GameMatcher {
 
-    public static IAllOfMatcher<GameEntity> AllOf(params int[] indices) {
-        return Matcher<GameEntity>.AllOf(indices);
-    }
-
     public static IAllOfMatcher<GameEntity> AllOf(params IMatcher<GameEntity>[] matchers) {
         return Matcher<GameEntity>.AllOf(matchers);
-    }
-
-    public static IAnyOfMatcher<GameEntity> AnyOf(params int[] indices) {
-        return Matcher<GameEntity>.AnyOf(indices);
-    }
-
-    public static IAnyOfMatcher<GameEntity> AnyOf(params IMatcher<GameEntity>[] matchers) {
-        return Matcher<GameEntity>.AnyOf(matchers);
     }
 
     static IMatcher<GameEntity> _matcherAnyCloseAllPopupsListener;
@@ -45,19 +33,6 @@ public sealed class GameMatcher {
         }
     }
 
-    static IMatcher<GameEntity> _matcherAnyCurrentLevelRemovedListener;
-    public static IMatcher<GameEntity> AnyCurrentLevelRemovedListener {
-        get {
-            if (_matcherAnyCurrentLevelRemovedListener == null) {
-                var matcher = (Matcher<GameEntity>)Matcher<GameEntity>.AllOf(GameComponentsLookup.AnyCurrentLevelRemovedListener);
-                matcher.componentNames = GameComponentsLookup.componentNames;
-                _matcherAnyCurrentLevelRemovedListener = matcher;
-            }
-
-            return _matcherAnyCurrentLevelRemovedListener;
-        }
-    }
-
     static IMatcher<GameEntity> _matcherAnyLevelCompleteListener;
     public static IMatcher<GameEntity> AnyLevelCompleteListener {
         get {
@@ -68,32 +43,6 @@ public sealed class GameMatcher {
             }
 
             return _matcherAnyLevelCompleteListener;
-        }
-    }
-
-    static IMatcher<GameEntity> _matcherAnyPauseListener;
-    public static IMatcher<GameEntity> AnyPauseListener {
-        get {
-            if (_matcherAnyPauseListener == null) {
-                var matcher = (Matcher<GameEntity>)Matcher<GameEntity>.AllOf(GameComponentsLookup.AnyPauseListener);
-                matcher.componentNames = GameComponentsLookup.componentNames;
-                _matcherAnyPauseListener = matcher;
-            }
-
-            return _matcherAnyPauseListener;
-        }
-    }
-
-    static IMatcher<GameEntity> _matcherAnyPauseRemovedListener;
-    public static IMatcher<GameEntity> AnyPauseRemovedListener {
-        get {
-            if (_matcherAnyPauseRemovedListener == null) {
-                var matcher = (Matcher<GameEntity>)Matcher<GameEntity>.AllOf(GameComponentsLookup.AnyPauseRemovedListener);
-                matcher.componentNames = GameComponentsLookup.componentNames;
-                _matcherAnyPauseRemovedListener = matcher;
-            }
-
-            return _matcherAnyPauseRemovedListener;
         }
     }
 
@@ -120,45 +69,6 @@ public sealed class GameMatcher {
             }
 
             return _matcherAnyShowHintRemovedListener;
-        }
-    }
-
-    static IMatcher<GameEntity> _matcherAnyTutorialListener;
-    public static IMatcher<GameEntity> AnyTutorialListener {
-        get {
-            if (_matcherAnyTutorialListener == null) {
-                var matcher = (Matcher<GameEntity>)Matcher<GameEntity>.AllOf(GameComponentsLookup.AnyTutorialListener);
-                matcher.componentNames = GameComponentsLookup.componentNames;
-                _matcherAnyTutorialListener = matcher;
-            }
-
-            return _matcherAnyTutorialListener;
-        }
-    }
-
-    static IMatcher<GameEntity> _matcherAnyTutorialRemovedListener;
-    public static IMatcher<GameEntity> AnyTutorialRemovedListener {
-        get {
-            if (_matcherAnyTutorialRemovedListener == null) {
-                var matcher = (Matcher<GameEntity>)Matcher<GameEntity>.AllOf(GameComponentsLookup.AnyTutorialRemovedListener);
-                matcher.componentNames = GameComponentsLookup.componentNames;
-                _matcherAnyTutorialRemovedListener = matcher;
-            }
-
-            return _matcherAnyTutorialRemovedListener;
-        }
-    }
-
-    static IMatcher<GameEntity> _matcherAnyTutorialStepListener;
-    public static IMatcher<GameEntity> AnyTutorialStepListener {
-        get {
-            if (_matcherAnyTutorialStepListener == null) {
-                var matcher = (Matcher<GameEntity>)Matcher<GameEntity>.AllOf(GameComponentsLookup.AnyTutorialStepListener);
-                matcher.componentNames = GameComponentsLookup.componentNames;
-                _matcherAnyTutorialStepListener = matcher;
-            }
-
-            return _matcherAnyTutorialStepListener;
         }
     }
 
@@ -253,19 +163,6 @@ public sealed class GameMatcher {
         }
     }
 
-    static IMatcher<GameEntity> _matcherFoldedListener;
-    public static IMatcher<GameEntity> FoldedListener {
-        get {
-            if (_matcherFoldedListener == null) {
-                var matcher = (Matcher<GameEntity>)Matcher<GameEntity>.AllOf(GameComponentsLookup.FoldedListener);
-                matcher.componentNames = GameComponentsLookup.componentNames;
-                _matcherFoldedListener = matcher;
-            }
-
-            return _matcherFoldedListener;
-        }
-    }
-
     static IMatcher<GameEntity> _matcherGameCanvas;
     public static IMatcher<GameEntity> GameCanvas {
         get {
@@ -276,19 +173,6 @@ public sealed class GameMatcher {
             }
 
             return _matcherGameCanvas;
-        }
-    }
-
-    static IMatcher<GameEntity> _matcherGameDestroyedListener;
-    public static IMatcher<GameEntity> GameDestroyedListener {
-        get {
-            if (_matcherGameDestroyedListener == null) {
-                var matcher = (Matcher<GameEntity>)Matcher<GameEntity>.AllOf(GameComponentsLookup.GameDestroyedListener);
-                matcher.componentNames = GameComponentsLookup.componentNames;
-                _matcherGameDestroyedListener = matcher;
-            }
-
-            return _matcherGameDestroyedListener;
         }
     }
 
@@ -344,19 +228,6 @@ public sealed class GameMatcher {
         }
     }
 
-    static IMatcher<GameEntity> _matcherLevelShapeListener;
-    public static IMatcher<GameEntity> LevelShapeListener {
-        get {
-            if (_matcherLevelShapeListener == null) {
-                var matcher = (Matcher<GameEntity>)Matcher<GameEntity>.AllOf(GameComponentsLookup.LevelShapeListener);
-                matcher.componentNames = GameComponentsLookup.componentNames;
-                _matcherLevelShapeListener = matcher;
-            }
-
-            return _matcherLevelShapeListener;
-        }
-    }
-
     static IMatcher<GameEntity> _matcherMainMenu;
     public static IMatcher<GameEntity> MainMenu {
         get {
@@ -383,32 +254,6 @@ public sealed class GameMatcher {
         }
     }
 
-    static IMatcher<GameEntity> _matcherObjectPool;
-    public static IMatcher<GameEntity> ObjectPool {
-        get {
-            if (_matcherObjectPool == null) {
-                var matcher = (Matcher<GameEntity>)Matcher<GameEntity>.AllOf(GameComponentsLookup.ObjectPool);
-                matcher.componentNames = GameComponentsLookup.componentNames;
-                _matcherObjectPool = matcher;
-            }
-
-            return _matcherObjectPool;
-        }
-    }
-
-    static IMatcher<GameEntity> _matcherParent;
-    public static IMatcher<GameEntity> Parent {
-        get {
-            if (_matcherParent == null) {
-                var matcher = (Matcher<GameEntity>)Matcher<GameEntity>.AllOf(GameComponentsLookup.Parent);
-                matcher.componentNames = GameComponentsLookup.componentNames;
-                _matcherParent = matcher;
-            }
-
-            return _matcherParent;
-        }
-    }
-
     static IMatcher<GameEntity> _matcherPause;
     public static IMatcher<GameEntity> Pause {
         get {
@@ -419,45 +264,6 @@ public sealed class GameMatcher {
             }
 
             return _matcherPause;
-        }
-    }
-
-    static IMatcher<GameEntity> _matcherPooled;
-    public static IMatcher<GameEntity> Pooled {
-        get {
-            if (_matcherPooled == null) {
-                var matcher = (Matcher<GameEntity>)Matcher<GameEntity>.AllOf(GameComponentsLookup.Pooled);
-                matcher.componentNames = GameComponentsLookup.componentNames;
-                _matcherPooled = matcher;
-            }
-
-            return _matcherPooled;
-        }
-    }
-
-    static IMatcher<GameEntity> _matcherPosition3;
-    public static IMatcher<GameEntity> Position3 {
-        get {
-            if (_matcherPosition3 == null) {
-                var matcher = (Matcher<GameEntity>)Matcher<GameEntity>.AllOf(GameComponentsLookup.Position3);
-                matcher.componentNames = GameComponentsLookup.componentNames;
-                _matcherPosition3 = matcher;
-            }
-
-            return _matcherPosition3;
-        }
-    }
-
-    static IMatcher<GameEntity> _matcherPosition3Listener;
-    public static IMatcher<GameEntity> Position3Listener {
-        get {
-            if (_matcherPosition3Listener == null) {
-                var matcher = (Matcher<GameEntity>)Matcher<GameEntity>.AllOf(GameComponentsLookup.Position3Listener);
-                matcher.componentNames = GameComponentsLookup.componentNames;
-                _matcherPosition3Listener = matcher;
-            }
-
-            return _matcherPosition3Listener;
         }
     }
 
@@ -474,32 +280,6 @@ public sealed class GameMatcher {
         }
     }
 
-    static IMatcher<GameEntity> _matcherSelectedShapeListener;
-    public static IMatcher<GameEntity> SelectedShapeListener {
-        get {
-            if (_matcherSelectedShapeListener == null) {
-                var matcher = (Matcher<GameEntity>)Matcher<GameEntity>.AllOf(GameComponentsLookup.SelectedShapeListener);
-                matcher.componentNames = GameComponentsLookup.componentNames;
-                _matcherSelectedShapeListener = matcher;
-            }
-
-            return _matcherSelectedShapeListener;
-        }
-    }
-
-    static IMatcher<GameEntity> _matcherSelectedShapeRemovedListener;
-    public static IMatcher<GameEntity> SelectedShapeRemovedListener {
-        get {
-            if (_matcherSelectedShapeRemovedListener == null) {
-                var matcher = (Matcher<GameEntity>)Matcher<GameEntity>.AllOf(GameComponentsLookup.SelectedShapeRemovedListener);
-                matcher.componentNames = GameComponentsLookup.componentNames;
-                _matcherSelectedShapeRemovedListener = matcher;
-            }
-
-            return _matcherSelectedShapeRemovedListener;
-        }
-    }
-
     static IMatcher<GameEntity> _matcherShapeColor;
     public static IMatcher<GameEntity> ShapeColor {
         get {
@@ -510,19 +290,6 @@ public sealed class GameMatcher {
             }
 
             return _matcherShapeColor;
-        }
-    }
-
-    static IMatcher<GameEntity> _matcherShapeColorListener;
-    public static IMatcher<GameEntity> ShapeColorListener {
-        get {
-            if (_matcherShapeColorListener == null) {
-                var matcher = (Matcher<GameEntity>)Matcher<GameEntity>.AllOf(GameComponentsLookup.ShapeColorListener);
-                matcher.componentNames = GameComponentsLookup.componentNames;
-                _matcherShapeColorListener = matcher;
-            }
-
-            return _matcherShapeColorListener;
         }
     }
 
@@ -539,19 +306,6 @@ public sealed class GameMatcher {
         }
     }
 
-    static IMatcher<GameEntity> _matcherShapeCompleteListener;
-    public static IMatcher<GameEntity> ShapeCompleteListener {
-        get {
-            if (_matcherShapeCompleteListener == null) {
-                var matcher = (Matcher<GameEntity>)Matcher<GameEntity>.AllOf(GameComponentsLookup.ShapeCompleteListener);
-                matcher.componentNames = GameComponentsLookup.componentNames;
-                _matcherShapeCompleteListener = matcher;
-            }
-
-            return _matcherShapeCompleteListener;
-        }
-    }
-
     static IMatcher<GameEntity> _matcherShape;
     public static IMatcher<GameEntity> Shape {
         get {
@@ -562,19 +316,6 @@ public sealed class GameMatcher {
             }
 
             return _matcherShape;
-        }
-    }
-
-    static IMatcher<GameEntity> _matcherShapeListener;
-    public static IMatcher<GameEntity> ShapeListener {
-        get {
-            if (_matcherShapeListener == null) {
-                var matcher = (Matcher<GameEntity>)Matcher<GameEntity>.AllOf(GameComponentsLookup.ShapeListener);
-                matcher.componentNames = GameComponentsLookup.componentNames;
-                _matcherShapeListener = matcher;
-            }
-
-            return _matcherShapeListener;
         }
     }
 
@@ -591,19 +332,6 @@ public sealed class GameMatcher {
         }
     }
 
-    static IMatcher<GameEntity> _matcherShowHintListener;
-    public static IMatcher<GameEntity> ShowHintListener {
-        get {
-            if (_matcherShowHintListener == null) {
-                var matcher = (Matcher<GameEntity>)Matcher<GameEntity>.AllOf(GameComponentsLookup.ShowHintListener);
-                matcher.componentNames = GameComponentsLookup.componentNames;
-                _matcherShowHintListener = matcher;
-            }
-
-            return _matcherShowHintListener;
-        }
-    }
-
     static IMatcher<GameEntity> _matcherTopModal;
     public static IMatcher<GameEntity> TopModal {
         get {
@@ -614,32 +342,6 @@ public sealed class GameMatcher {
             }
 
             return _matcherTopModal;
-        }
-    }
-
-    static IMatcher<GameEntity> _matcherTopModalListener;
-    public static IMatcher<GameEntity> TopModalListener {
-        get {
-            if (_matcherTopModalListener == null) {
-                var matcher = (Matcher<GameEntity>)Matcher<GameEntity>.AllOf(GameComponentsLookup.TopModalListener);
-                matcher.componentNames = GameComponentsLookup.componentNames;
-                _matcherTopModalListener = matcher;
-            }
-
-            return _matcherTopModalListener;
-        }
-    }
-
-    static IMatcher<GameEntity> _matcherTopModalRemovedListener;
-    public static IMatcher<GameEntity> TopModalRemovedListener {
-        get {
-            if (_matcherTopModalRemovedListener == null) {
-                var matcher = (Matcher<GameEntity>)Matcher<GameEntity>.AllOf(GameComponentsLookup.TopModalRemovedListener);
-                matcher.componentNames = GameComponentsLookup.componentNames;
-                _matcherTopModalRemovedListener = matcher;
-            }
-
-            return _matcherTopModalRemovedListener;
         }
     }
 
@@ -669,16 +371,4 @@ public sealed class GameMatcher {
         }
     }
 
-    static IMatcher<GameEntity> _matcherView;
-    public static IMatcher<GameEntity> View {
-        get {
-            if (_matcherView == null) {
-                var matcher = (Matcher<GameEntity>)Matcher<GameEntity>.AllOf(GameComponentsLookup.View);
-                matcher.componentNames = GameComponentsLookup.componentNames;
-                _matcherView = matcher;
-            }
-
-            return _matcherView;
-        }
-    }
 }

@@ -72,6 +72,7 @@ public class SkipLevelView : MonoBehaviour, IAnyLevelCompleteListener, IAnyCurre
         // LevelTextures.Length - 1 is the last level, which has no next level to skip to.
         if (_contexts.game.currentLevel.Value >= _contexts.config.level.LevelTextures.Length - 1)
         {
+            _showDelayedTween?.Kill();
             return;
         }
 
