@@ -1,5 +1,4 @@
 public sealed class AppContext : Entitas.Context<AppEntity> {
-
     public AppContext()
         : base(AppComponentsLookup.TotalComponents,
             0,
@@ -55,19 +54,6 @@ public sealed class AppContext : Entitas.Context<AppEntity> {
         return entity;
     }
 
-    public void ReplaceLanguage(string newValue) {
-        var entity = languageEntity;
-        if (entity == null) {
-            entity = SetLanguage(newValue);
-        } else {
-            entity.ReplaceLanguage(newValue);
-        }
-    }
-
-    public void RemoveLanguage() {
-        languageEntity.Destroy();
-    }
-
     public AppEntity localizationEntity { get { return GetGroup(AppMatcher.Localization).GetSingleEntity(); } }
     public LocalizationComponent localization { get { return localizationEntity.localization; } }
     public bool hasLocalization { get { return localizationEntity != null; } }
@@ -91,10 +77,6 @@ public sealed class AppContext : Entitas.Context<AppEntity> {
         }
     }
 
-    public void RemoveLocalization() {
-        localizationEntity.Destroy();
-    }
-
     public AppEntity mainCameraEntity { get { return GetGroup(AppMatcher.MainCamera).GetSingleEntity(); } }
     public MainCameraComponent mainCamera { get { return mainCameraEntity.mainCamera; } }
     public bool hasMainCamera { get { return mainCameraEntity != null; } }
@@ -107,19 +89,6 @@ public sealed class AppContext : Entitas.Context<AppEntity> {
         var entity = CreateEntity();
         entity.AddMainCamera(newValue);
         return entity;
-    }
-
-    public void ReplaceMainCamera(MainCameraView newValue) {
-        var entity = mainCameraEntity;
-        if (entity == null) {
-            entity = SetMainCamera(newValue);
-        } else {
-            entity.ReplaceMainCamera(newValue);
-        }
-    }
-
-    public void RemoveMainCamera() {
-        mainCameraEntity.Destroy();
     }
 
     public AppEntity userAffectedByGdprEntity { get { return GetGroup(AppMatcher.UserAffectedByGdpr).GetSingleEntity(); } }

@@ -3,7 +3,6 @@ using Entitas;
 using Entitas.CodeGeneration.Attributes;
 
 public sealed class AppEntity : Entity {
-
     static readonly AdsDisabledComponent adsDisabledComponent = new AdsDisabledComponent();
 
     public bool areAdsDisabled {
@@ -28,22 +27,11 @@ public sealed class AppEntity : Entity {
     public AnyGameInitializedListenerComponent anyGameInitializedListener { get { return (AnyGameInitializedListenerComponent)GetComponent(AppComponentsLookup.AnyGameInitializedListener); } }
     public bool hasAnyGameInitializedListener { get { return HasComponent(AppComponentsLookup.AnyGameInitializedListener); } }
 
-    public void AddAnyGameInitializedListener(List<IAnyGameInitializedListener> newValue) {
-        var index = AppComponentsLookup.AnyGameInitializedListener;
-        var component = (AnyGameInitializedListenerComponent)CreateComponent(index, typeof(AnyGameInitializedListenerComponent));
-        component.value = newValue;
-        AddComponent(index, component);
-    }
-
     public void ReplaceAnyGameInitializedListener(List<IAnyGameInitializedListener> newValue) {
         var index = AppComponentsLookup.AnyGameInitializedListener;
         var component = (AnyGameInitializedListenerComponent)CreateComponent(index, typeof(AnyGameInitializedListenerComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
-    }
-
-    public void RemoveAnyGameInitializedListener() {
-        RemoveComponent(AppComponentsLookup.AnyGameInitializedListener);
     }
 
     public void AddAnyGameInitializedListener(IAnyGameInitializedListener value) {
@@ -54,35 +42,14 @@ public sealed class AppEntity : Entity {
         ReplaceAnyGameInitializedListener(components);
     }
 
-    public void RemoveAnyGameInitializedListener(IAnyGameInitializedListener value, bool removeComponentWhenEmpty = true) {
-        var components = anyGameInitializedListener.value;
-        components.Remove(value);
-        if (removeComponentWhenEmpty && components.Count == 0) {
-            RemoveAnyGameInitializedListener();
-        } else {
-            ReplaceAnyGameInitializedListener(components);
-        }
-    }
-
     public AnyLocalizationListenerComponent anyLocalizationListener { get { return (AnyLocalizationListenerComponent)GetComponent(AppComponentsLookup.AnyLocalizationListener); } }
     public bool hasAnyLocalizationListener { get { return HasComponent(AppComponentsLookup.AnyLocalizationListener); } }
-
-    public void AddAnyLocalizationListener(List<IAnyLocalizationListener> newValue) {
-        var index = AppComponentsLookup.AnyLocalizationListener;
-        var component = (AnyLocalizationListenerComponent)CreateComponent(index, typeof(AnyLocalizationListenerComponent));
-        component.value = newValue;
-        AddComponent(index, component);
-    }
 
     public void ReplaceAnyLocalizationListener(List<IAnyLocalizationListener> newValue) {
         var index = AppComponentsLookup.AnyLocalizationListener;
         var component = (AnyLocalizationListenerComponent)CreateComponent(index, typeof(AnyLocalizationListenerComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
-    }
-
-    public void RemoveAnyLocalizationListener() {
-        RemoveComponent(AppComponentsLookup.AnyLocalizationListener);
     }
 
     public void AddAnyLocalizationListener(IAnyLocalizationListener value) {
@@ -93,35 +60,14 @@ public sealed class AppEntity : Entity {
         ReplaceAnyLocalizationListener(components);
     }
 
-    public void RemoveAnyLocalizationListener(IAnyLocalizationListener value, bool removeComponentWhenEmpty = true) {
-        var components = anyLocalizationListener.value;
-        components.Remove(value);
-        if (removeComponentWhenEmpty && components.Count == 0) {
-            RemoveAnyLocalizationListener();
-        } else {
-            ReplaceAnyLocalizationListener(components);
-        }
-    }
-
     public AnyProgressListenerComponent anyProgressListener { get { return (AnyProgressListenerComponent)GetComponent(AppComponentsLookup.AnyProgressListener); } }
     public bool hasAnyProgressListener { get { return HasComponent(AppComponentsLookup.AnyProgressListener); } }
-
-    public void AddAnyProgressListener(List<IAnyProgressListener> newValue) {
-        var index = AppComponentsLookup.AnyProgressListener;
-        var component = (AnyProgressListenerComponent)CreateComponent(index, typeof(AnyProgressListenerComponent));
-        component.value = newValue;
-        AddComponent(index, component);
-    }
 
     public void ReplaceAnyProgressListener(List<IAnyProgressListener> newValue) {
         var index = AppComponentsLookup.AnyProgressListener;
         var component = (AnyProgressListenerComponent)CreateComponent(index, typeof(AnyProgressListenerComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
-    }
-
-    public void RemoveAnyProgressListener() {
-        RemoveComponent(AppComponentsLookup.AnyProgressListener);
     }
 
     public void AddAnyProgressListener(IAnyProgressListener value) {
@@ -132,35 +78,14 @@ public sealed class AppEntity : Entity {
         ReplaceAnyProgressListener(components);
     }
 
-    public void RemoveAnyProgressListener(IAnyProgressListener value, bool removeComponentWhenEmpty = true) {
-        var components = anyProgressListener.value;
-        components.Remove(value);
-        if (removeComponentWhenEmpty && components.Count == 0) {
-            RemoveAnyProgressListener();
-        } else {
-            ReplaceAnyProgressListener(components);
-        }
-    }
-
     public AnyVibrationEnabledListenerComponent anyVibrationEnabledListener { get { return (AnyVibrationEnabledListenerComponent)GetComponent(AppComponentsLookup.AnyVibrationEnabledListener); } }
     public bool hasAnyVibrationEnabledListener { get { return HasComponent(AppComponentsLookup.AnyVibrationEnabledListener); } }
-
-    public void AddAnyVibrationEnabledListener(List<IAnyVibrationEnabledListener> newValue) {
-        var index = AppComponentsLookup.AnyVibrationEnabledListener;
-        var component = (AnyVibrationEnabledListenerComponent)CreateComponent(index, typeof(AnyVibrationEnabledListenerComponent));
-        component.value = newValue;
-        AddComponent(index, component);
-    }
 
     public void ReplaceAnyVibrationEnabledListener(List<IAnyVibrationEnabledListener> newValue) {
         var index = AppComponentsLookup.AnyVibrationEnabledListener;
         var component = (AnyVibrationEnabledListenerComponent)CreateComponent(index, typeof(AnyVibrationEnabledListenerComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
-    }
-
-    public void RemoveAnyVibrationEnabledListener() {
-        RemoveComponent(AppComponentsLookup.AnyVibrationEnabledListener);
     }
 
     public void AddAnyVibrationEnabledListener(IAnyVibrationEnabledListener value) {
@@ -171,25 +96,8 @@ public sealed class AppEntity : Entity {
         ReplaceAnyVibrationEnabledListener(components);
     }
 
-    public void RemoveAnyVibrationEnabledListener(IAnyVibrationEnabledListener value, bool removeComponentWhenEmpty = true) {
-        var components = anyVibrationEnabledListener.value;
-        components.Remove(value);
-        if (removeComponentWhenEmpty && components.Count == 0) {
-            RemoveAnyVibrationEnabledListener();
-        } else {
-            ReplaceAnyVibrationEnabledListener(components);
-        }
-    }
-
     public AnyVibrationEnabledRemovedListenerComponent anyVibrationEnabledRemovedListener { get { return (AnyVibrationEnabledRemovedListenerComponent)GetComponent(AppComponentsLookup.AnyVibrationEnabledRemovedListener); } }
     public bool hasAnyVibrationEnabledRemovedListener { get { return HasComponent(AppComponentsLookup.AnyVibrationEnabledRemovedListener); } }
-
-    public void AddAnyVibrationEnabledRemovedListener(List<IAnyVibrationEnabledRemovedListener> newValue) {
-        var index = AppComponentsLookup.AnyVibrationEnabledRemovedListener;
-        var component = (AnyVibrationEnabledRemovedListenerComponent)CreateComponent(index, typeof(AnyVibrationEnabledRemovedListenerComponent));
-        component.value = newValue;
-        AddComponent(index, component);
-    }
 
     public void ReplaceAnyVibrationEnabledRemovedListener(List<IAnyVibrationEnabledRemovedListener> newValue) {
         var index = AppComponentsLookup.AnyVibrationEnabledRemovedListener;
@@ -198,26 +106,12 @@ public sealed class AppEntity : Entity {
         ReplaceComponent(index, component);
     }
 
-    public void RemoveAnyVibrationEnabledRemovedListener() {
-        RemoveComponent(AppComponentsLookup.AnyVibrationEnabledRemovedListener);
-    }
-
     public void AddAnyVibrationEnabledRemovedListener(IAnyVibrationEnabledRemovedListener value) {
         var components = hasAnyVibrationEnabledRemovedListener
             ? anyVibrationEnabledRemovedListener.value
             : new List<IAnyVibrationEnabledRemovedListener>();
         components.Add(value);
         ReplaceAnyVibrationEnabledRemovedListener(components);
-    }
-
-    public void RemoveAnyVibrationEnabledRemovedListener(IAnyVibrationEnabledRemovedListener value, bool removeComponentWhenEmpty = true) {
-        var components = anyVibrationEnabledRemovedListener.value;
-        components.Remove(value);
-        if (removeComponentWhenEmpty && components.Count == 0) {
-            RemoveAnyVibrationEnabledRemovedListener();
-        } else {
-            ReplaceAnyVibrationEnabledRemovedListener(components);
-        }
     }
 
     static readonly GameInitializedComponent gameInitializedComponent = new GameInitializedComponent();
@@ -251,17 +145,6 @@ public sealed class AppEntity : Entity {
         AddComponent(index, component);
     }
 
-    public void ReplaceLanguage(string newValue) {
-        var index = AppComponentsLookup.Language;
-        var component = (LanguageComponent)CreateComponent(index, typeof(LanguageComponent));
-        component.Value = newValue;
-        ReplaceComponent(index, component);
-    }
-
-    public void RemoveLanguage() {
-        RemoveComponent(AppComponentsLookup.Language);
-    }
-
     public LocalizationComponent localization { get { return (LocalizationComponent)GetComponent(AppComponentsLookup.Localization); } }
     public bool hasLocalization { get { return HasComponent(AppComponentsLookup.Localization); } }
 
@@ -279,29 +162,13 @@ public sealed class AppEntity : Entity {
         ReplaceComponent(index, component);
     }
 
-    public void RemoveLocalization() {
-        RemoveComponent(AppComponentsLookup.Localization);
-    }
-
     public MainCameraComponent mainCamera { get { return (MainCameraComponent)GetComponent(AppComponentsLookup.MainCamera); } }
-    public bool hasMainCamera { get { return HasComponent(AppComponentsLookup.MainCamera); } }
 
     public void AddMainCamera(MainCameraView newValue) {
         var index = AppComponentsLookup.MainCamera;
         var component = (MainCameraComponent)CreateComponent(index, typeof(MainCameraComponent));
         component.Value = newValue;
         AddComponent(index, component);
-    }
-
-    public void ReplaceMainCamera(MainCameraView newValue) {
-        var index = AppComponentsLookup.MainCamera;
-        var component = (MainCameraComponent)CreateComponent(index, typeof(MainCameraComponent));
-        component.Value = newValue;
-        ReplaceComponent(index, component);
-    }
-
-    public void RemoveMainCamera() {
-        RemoveComponent(AppComponentsLookup.MainCamera);
     }
 
     public ProgressComponent progress { get { return (ProgressComponent)GetComponent(AppComponentsLookup.Progress); } }

@@ -3,26 +3,14 @@ using Entitas;
 using Entitas.CodeGeneration.Attributes;
 
 public sealed class AudioEntity : Entity {
-
     public AnyMutedListenerComponent anyMutedListener { get { return (AnyMutedListenerComponent)GetComponent(AudioComponentsLookup.AnyMutedListener); } }
     public bool hasAnyMutedListener { get { return HasComponent(AudioComponentsLookup.AnyMutedListener); } }
-
-    public void AddAnyMutedListener(List<IAnyMutedListener> newValue) {
-        var index = AudioComponentsLookup.AnyMutedListener;
-        var component = (AnyMutedListenerComponent)CreateComponent(index, typeof(AnyMutedListenerComponent));
-        component.value = newValue;
-        AddComponent(index, component);
-    }
 
     public void ReplaceAnyMutedListener(List<IAnyMutedListener> newValue) {
         var index = AudioComponentsLookup.AnyMutedListener;
         var component = (AnyMutedListenerComponent)CreateComponent(index, typeof(AnyMutedListenerComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
-    }
-
-    public void RemoveAnyMutedListener() {
-        RemoveComponent(AudioComponentsLookup.AnyMutedListener);
     }
 
     public void AddAnyMutedListener(IAnyMutedListener value) {
@@ -33,25 +21,8 @@ public sealed class AudioEntity : Entity {
         ReplaceAnyMutedListener(components);
     }
 
-    public void RemoveAnyMutedListener(IAnyMutedListener value, bool removeComponentWhenEmpty = true) {
-        var components = anyMutedListener.value;
-        components.Remove(value);
-        if (removeComponentWhenEmpty && components.Count == 0) {
-            RemoveAnyMutedListener();
-        } else {
-            ReplaceAnyMutedListener(components);
-        }
-    }
-
     public AnyMutedRemovedListenerComponent anyMutedRemovedListener { get { return (AnyMutedRemovedListenerComponent)GetComponent(AudioComponentsLookup.AnyMutedRemovedListener); } }
     public bool hasAnyMutedRemovedListener { get { return HasComponent(AudioComponentsLookup.AnyMutedRemovedListener); } }
-
-    public void AddAnyMutedRemovedListener(List<IAnyMutedRemovedListener> newValue) {
-        var index = AudioComponentsLookup.AnyMutedRemovedListener;
-        var component = (AnyMutedRemovedListenerComponent)CreateComponent(index, typeof(AnyMutedRemovedListenerComponent));
-        component.value = newValue;
-        AddComponent(index, component);
-    }
 
     public void ReplaceAnyMutedRemovedListener(List<IAnyMutedRemovedListener> newValue) {
         var index = AudioComponentsLookup.AnyMutedRemovedListener;
@@ -60,26 +31,12 @@ public sealed class AudioEntity : Entity {
         ReplaceComponent(index, component);
     }
 
-    public void RemoveAnyMutedRemovedListener() {
-        RemoveComponent(AudioComponentsLookup.AnyMutedRemovedListener);
-    }
-
     public void AddAnyMutedRemovedListener(IAnyMutedRemovedListener value) {
         var components = hasAnyMutedRemovedListener
             ? anyMutedRemovedListener.value
             : new List<IAnyMutedRemovedListener>();
         components.Add(value);
         ReplaceAnyMutedRemovedListener(components);
-    }
-
-    public void RemoveAnyMutedRemovedListener(IAnyMutedRemovedListener value, bool removeComponentWhenEmpty = true) {
-        var components = anyMutedRemovedListener.value;
-        components.Remove(value);
-        if (removeComponentWhenEmpty && components.Count == 0) {
-            RemoveAnyMutedRemovedListener();
-        } else {
-            ReplaceAnyMutedRemovedListener(components);
-        }
     }
 
     public AudioComponent audio { get { return (AudioComponent)GetComponent(AudioComponentsLookup.Audio); } }
@@ -122,5 +79,4 @@ public sealed class AudioEntity : Entity {
         component.Value = newValue;
         AddComponent(index, component);
     }
-
 }

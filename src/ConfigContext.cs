@@ -1,5 +1,4 @@
 public sealed class ConfigContext : Entitas.Context<ConfigEntity> {
-
     public ConfigContext()
         : base(ConfigComponentsLookup.TotalComponents,
             0,
@@ -25,19 +24,6 @@ public sealed class ConfigContext : Entitas.Context<ConfigEntity> {
         return entity;
     }
 
-    public void ReplaceAudioConfig(AudioConfig newValue) {
-        var entity = audioConfigEntity;
-        if (entity == null) {
-            entity = SetAudioConfig(newValue);
-        } else {
-            entity.ReplaceAudioConfig(newValue);
-        }
-    }
-
-    public void RemoveAudioConfig() {
-        audioConfigEntity.Destroy();
-    }
-
     public ConfigEntity levelConfigEntity { get { return GetGroup(ConfigMatcher.LevelConfig).GetSingleEntity(); } }
     public LevelConfigComponent levelConfig { get { return levelConfigEntity.levelConfig; } }
     public bool hasLevelConfig { get { return levelConfigEntity != null; } }
@@ -50,19 +36,6 @@ public sealed class ConfigContext : Entitas.Context<ConfigEntity> {
         var entity = CreateEntity();
         entity.AddLevelConfig(newValue);
         return entity;
-    }
-
-    public void ReplaceLevelConfig(LevelConfig newValue) {
-        var entity = levelConfigEntity;
-        if (entity == null) {
-            entity = SetLevelConfig(newValue);
-        } else {
-            entity.ReplaceLevelConfig(newValue);
-        }
-    }
-
-    public void RemoveLevelConfig() {
-        levelConfigEntity.Destroy();
     }
 
     public ConfigEntity serviceConfigEntity { get { return GetGroup(ConfigMatcher.ServiceConfig).GetSingleEntity(); } }
@@ -79,19 +52,6 @@ public sealed class ConfigContext : Entitas.Context<ConfigEntity> {
         return entity;
     }
 
-    public void ReplaceServiceConfig(IServiceConfig newValue) {
-        var entity = serviceConfigEntity;
-        if (entity == null) {
-            entity = SetServiceConfig(newValue);
-        } else {
-            entity.ReplaceServiceConfig(newValue);
-        }
-    }
-
-    public void RemoveServiceConfig() {
-        serviceConfigEntity.Destroy();
-    }
-
     public ConfigEntity themeConfigEntity { get { return GetGroup(ConfigMatcher.ThemeConfig).GetSingleEntity(); } }
     public ThemeConfigComponent themeConfig { get { return themeConfigEntity.themeConfig; } }
     public bool hasThemeConfig { get { return themeConfigEntity != null; } }
@@ -106,19 +66,6 @@ public sealed class ConfigContext : Entitas.Context<ConfigEntity> {
         return entity;
     }
 
-    public void ReplaceThemeConfig(IThemeConfig newValue) {
-        var entity = themeConfigEntity;
-        if (entity == null) {
-            entity = SetThemeConfig(newValue);
-        } else {
-            entity.ReplaceThemeConfig(newValue);
-        }
-    }
-
-    public void RemoveThemeConfig() {
-        themeConfigEntity.Destroy();
-    }
-
     public ConfigEntity viewConfigEntity { get { return GetGroup(ConfigMatcher.ViewConfig).GetSingleEntity(); } }
     public ViewConfigComponent viewConfig { get { return viewConfigEntity.viewConfig; } }
     public bool hasViewConfig { get { return viewConfigEntity != null; } }
@@ -131,19 +78,6 @@ public sealed class ConfigContext : Entitas.Context<ConfigEntity> {
         var entity = CreateEntity();
         entity.AddViewConfig(newValue);
         return entity;
-    }
-
-    public void ReplaceViewConfig(ViewConfig newValue) {
-        var entity = viewConfigEntity;
-        if (entity == null) {
-            entity = SetViewConfig(newValue);
-        } else {
-            entity.ReplaceViewConfig(newValue);
-        }
-    }
-
-    public void RemoveViewConfig() {
-        viewConfigEntity.Destroy();
     }
 
     // Shortcuts to the config objects, so callers write config.theme instead of

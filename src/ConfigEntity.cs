@@ -3,26 +3,14 @@ using Entitas;
 using Entitas.CodeGeneration.Attributes;
 
 public sealed class ConfigEntity : Entity {
-
     public AnyThemeConfigListenerComponent anyThemeConfigListener { get { return (AnyThemeConfigListenerComponent)GetComponent(ConfigComponentsLookup.AnyThemeConfigListener); } }
     public bool hasAnyThemeConfigListener { get { return HasComponent(ConfigComponentsLookup.AnyThemeConfigListener); } }
-
-    public void AddAnyThemeConfigListener(List<IAnyThemeConfigListener> newValue) {
-        var index = ConfigComponentsLookup.AnyThemeConfigListener;
-        var component = (AnyThemeConfigListenerComponent)CreateComponent(index, typeof(AnyThemeConfigListenerComponent));
-        component.value = newValue;
-        AddComponent(index, component);
-    }
 
     public void ReplaceAnyThemeConfigListener(List<IAnyThemeConfigListener> newValue) {
         var index = ConfigComponentsLookup.AnyThemeConfigListener;
         var component = (AnyThemeConfigListenerComponent)CreateComponent(index, typeof(AnyThemeConfigListenerComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
-    }
-
-    public void RemoveAnyThemeConfigListener() {
-        RemoveComponent(ConfigComponentsLookup.AnyThemeConfigListener);
     }
 
     public void AddAnyThemeConfigListener(IAnyThemeConfigListener value) {
@@ -33,18 +21,7 @@ public sealed class ConfigEntity : Entity {
         ReplaceAnyThemeConfigListener(components);
     }
 
-    public void RemoveAnyThemeConfigListener(IAnyThemeConfigListener value, bool removeComponentWhenEmpty = true) {
-        var components = anyThemeConfigListener.value;
-        components.Remove(value);
-        if (removeComponentWhenEmpty && components.Count == 0) {
-            RemoveAnyThemeConfigListener();
-        } else {
-            ReplaceAnyThemeConfigListener(components);
-        }
-    }
-
     public AudioConfigComponent audioConfig { get { return (AudioConfigComponent)GetComponent(ConfigComponentsLookup.AudioConfig); } }
-    public bool hasAudioConfig { get { return HasComponent(ConfigComponentsLookup.AudioConfig); } }
 
     public void AddAudioConfig(AudioConfig newValue) {
         var index = ConfigComponentsLookup.AudioConfig;
@@ -53,19 +30,7 @@ public sealed class ConfigEntity : Entity {
         AddComponent(index, component);
     }
 
-    public void ReplaceAudioConfig(AudioConfig newValue) {
-        var index = ConfigComponentsLookup.AudioConfig;
-        var component = (AudioConfigComponent)CreateComponent(index, typeof(AudioConfigComponent));
-        component.value = newValue;
-        ReplaceComponent(index, component);
-    }
-
-    public void RemoveAudioConfig() {
-        RemoveComponent(ConfigComponentsLookup.AudioConfig);
-    }
-
     public LevelConfigComponent levelConfig { get { return (LevelConfigComponent)GetComponent(ConfigComponentsLookup.LevelConfig); } }
-    public bool hasLevelConfig { get { return HasComponent(ConfigComponentsLookup.LevelConfig); } }
 
     public void AddLevelConfig(LevelConfig newValue) {
         var index = ConfigComponentsLookup.LevelConfig;
@@ -74,36 +39,13 @@ public sealed class ConfigEntity : Entity {
         AddComponent(index, component);
     }
 
-    public void ReplaceLevelConfig(LevelConfig newValue) {
-        var index = ConfigComponentsLookup.LevelConfig;
-        var component = (LevelConfigComponent)CreateComponent(index, typeof(LevelConfigComponent));
-        component.value = newValue;
-        ReplaceComponent(index, component);
-    }
-
-    public void RemoveLevelConfig() {
-        RemoveComponent(ConfigComponentsLookup.LevelConfig);
-    }
-
     public ServiceConfigComponent serviceConfig { get { return (ServiceConfigComponent)GetComponent(ConfigComponentsLookup.ServiceConfig); } }
-    public bool hasServiceConfig { get { return HasComponent(ConfigComponentsLookup.ServiceConfig); } }
 
     public void AddServiceConfig(IServiceConfig newValue) {
         var index = ConfigComponentsLookup.ServiceConfig;
         var component = (ServiceConfigComponent)CreateComponent(index, typeof(ServiceConfigComponent));
         component.value = newValue;
         AddComponent(index, component);
-    }
-
-    public void ReplaceServiceConfig(IServiceConfig newValue) {
-        var index = ConfigComponentsLookup.ServiceConfig;
-        var component = (ServiceConfigComponent)CreateComponent(index, typeof(ServiceConfigComponent));
-        component.value = newValue;
-        ReplaceComponent(index, component);
-    }
-
-    public void RemoveServiceConfig() {
-        RemoveComponent(ConfigComponentsLookup.ServiceConfig);
     }
 
     public ThemeConfigComponent themeConfig { get { return (ThemeConfigComponent)GetComponent(ConfigComponentsLookup.ThemeConfig); } }
@@ -116,35 +58,12 @@ public sealed class ConfigEntity : Entity {
         AddComponent(index, component);
     }
 
-    public void ReplaceThemeConfig(IThemeConfig newValue) {
-        var index = ConfigComponentsLookup.ThemeConfig;
-        var component = (ThemeConfigComponent)CreateComponent(index, typeof(ThemeConfigComponent));
-        component.value = newValue;
-        ReplaceComponent(index, component);
-    }
-
-    public void RemoveThemeConfig() {
-        RemoveComponent(ConfigComponentsLookup.ThemeConfig);
-    }
-
     public ViewConfigComponent viewConfig { get { return (ViewConfigComponent)GetComponent(ConfigComponentsLookup.ViewConfig); } }
-    public bool hasViewConfig { get { return HasComponent(ConfigComponentsLookup.ViewConfig); } }
 
     public void AddViewConfig(ViewConfig newValue) {
         var index = ConfigComponentsLookup.ViewConfig;
         var component = (ViewConfigComponent)CreateComponent(index, typeof(ViewConfigComponent));
         component.value = newValue;
         AddComponent(index, component);
-    }
-
-    public void ReplaceViewConfig(ViewConfig newValue) {
-        var index = ConfigComponentsLookup.ViewConfig;
-        var component = (ViewConfigComponent)CreateComponent(index, typeof(ViewConfigComponent));
-        component.value = newValue;
-        ReplaceComponent(index, component);
-    }
-
-    public void RemoveViewConfig() {
-        RemoveComponent(ConfigComponentsLookup.ViewConfig);
     }
 }

@@ -1,5 +1,4 @@
 public partial class Contexts {
-
     static Contexts _sharedInstance;
 
     /// <summary>
@@ -22,23 +21,11 @@ public partial class Contexts {
     public GameContext game { get; set; }
     public InputContext input { get; set; }
 
-    public Entitas.IContext[] allContexts { get { return new Entitas.IContext[] { app, audio, config, game, input }; } }
-
     public Contexts() {
         app = new AppContext();
         audio = new AudioContext();
         config = new ConfigContext();
         game = new GameContext();
         input = new InputContext();
-    }
-
-    /// <summary>
-    /// Resets every context: destroys its entities and sets its creation index back to 0.
-    /// </summary>
-    public void Reset() {
-        var contexts = allContexts;
-        for (int i = 0; i < contexts.Length; i++) {
-            contexts[i].Reset();
-        }
     }
 }

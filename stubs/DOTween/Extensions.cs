@@ -11,11 +11,9 @@ namespace DG.Tweening
         public static T OnStepComplete<T>(this T t, TweenCallback action) where T : Tween { if (t != null) t.onStepComplete = action; return t; }
         public static T SetEase<T>(this T t, Ease ease) where T : Tween { if (t != null) { t.ease = ease; t.curve = null; } return t; }
         public static T SetEase<T>(this T t, AnimationCurve curve) where T : Tween { if (t != null) t.curve = curve; return t; }
-        public static T SetDelay<T>(this T t, float delay) where T : Tween { if (t != null && t.parent == null) t.delay = delay; return t; }
 
         public static Sequence Append(this Sequence s, Tween t) { s.AddTween(t); return s; }
         public static Sequence AppendInterval(this Sequence s, float interval) { s.AddInterval(interval); return s; }
-        public static Sequence AppendCallback(this Sequence s, TweenCallback callback) { s.AddCallback(callback); return s; }
     }
 
     public static class TweenExtensions
@@ -40,9 +38,6 @@ namespace DG.Tweening
 
         public static Tweener DOScale(this Transform target, Vector3 endValue, float duration) =>
             Tweener.To(target, () => target.localScale, v => target.localScale = v, endValue, duration, Lerp);
-
-        public static Tweener DOScale(this Transform target, float endValue, float duration) =>
-            DOScale(target, new Vector3(endValue, endValue, endValue), duration);
 
         public static Tweener DOLocalMoveX(this Transform target, float endValue, float duration, bool snapping = false) =>
             Tweener.To(target, () => target.localPosition.x,

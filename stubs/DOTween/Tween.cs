@@ -49,9 +49,6 @@ namespace DG.Tweening
         // Unity's overloaded == tells a destroyed target.
         private bool TargetGone => _hasTarget && target == null;
 
-        public bool IsActive() => active;
-        public bool IsPlaying() => active && playing && !completed;
-
         internal void Advance(float deltaTime) => Goto(elapsed + deltaTime);
 
         /// <summary>Moves to local time (delay included); +infinity jumps to the end.</summary>
@@ -149,7 +146,6 @@ namespace DG.Tweening
         }
 
         internal void AddInterval(float interval) => _length += Math.Max(0f, interval);
-        internal void AddCallback(TweenCallback callback) => _items.Add((_length, null, callback));
 
         protected override void Apply(float factor, bool final)
         {

@@ -18,7 +18,6 @@ namespace DesperateDevs.Logging
 
         public Logger(string name) { this.name = name; }
 
-        public void Trace(string message) => Log(LogLevel.Trace, message);
         public void Debug(string message) => Log(LogLevel.Debug, message);
         public void Info(string message) => Log(LogLevel.Info, message);
         public void Warn(string message) => Log(LogLevel.Warn, message);
@@ -39,19 +38,8 @@ namespace DesperateDevs.Logging
         static LogDelegate _appenders;
         static Logger _fabl;
 
-        public static LogLevel globalLogLevel
-        {
-            get => _globalLogLevel;
-            set
-            {
-                _globalLogLevel = value;
-                foreach (var logger in _loggers.Values) logger.logLevel = value;
-            }
-        }
-
         static Logger Default => _fabl ?? (_fabl = GetLogger("fabl"));
 
-        public static void Trace(string message) => Default.Trace(message);
         public static void Debug(string message) => Default.Debug(message);
         public static void Info(string message) => Default.Info(message);
         public static void Warn(string message) => Default.Warn(message);
@@ -73,12 +61,6 @@ namespace DesperateDevs.Logging
         {
             _appenders += appender;
             foreach (var logger in _loggers.Values) logger.OnLog += appender;
-        }
-
-        public static void RemoveAppender(LogDelegate appender)
-        {
-            _appenders -= appender;
-            foreach (var logger in _loggers.Values) logger.OnLog -= appender;
         }
 
         public static void ResetAppenders()

@@ -3,13 +3,6 @@ using System;
 
 namespace UnityEngine
 {
-    public enum FilterMode
-    {
-        Point,
-        Bilinear,
-        Trilinear
-    }
-
     public class Texture2D : Object
     {
         private readonly Color[] _pixels;
@@ -19,7 +12,6 @@ namespace UnityEngine
 
         public int width { get; }
         public int height { get; }
-        public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
 
         /// <summary>y counts from the bottom row; coordinates outside the texture are clamped to its edge.</summary>
         public Color GetPixel(int x, int y) => _pixels.Length == 0 ? Color.clear : _pixels[Index(x, y)];
@@ -28,8 +20,6 @@ namespace UnityEngine
         {
             if (_pixels.Length > 0) _pixels[Index(x, y)] = color;
         }
-
-        public void Apply() { }
 
         private int Index(int x, int y) => Mathf.Clamp(y, 0, height - 1) * width + Mathf.Clamp(x, 0, width - 1);
     }
@@ -41,8 +31,6 @@ namespace UnityEngine
         public Texture2D texture { get; }
         public Rect rect { get; }
         public Rect textureRect => rect;
-
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => new Sprite(texture, rect) { name = texture != null ? texture.name : "" };
     }
 
     public class TextAsset : Object
@@ -65,14 +53,6 @@ namespace UnityEngine
         public float outTangent;
 
         public Keyframe(float time, float value) { this.time = time; this.value = value; inTangent = 0f; outTangent = 0f; }
-
-        public Keyframe(float time, float value, float inTangent, float outTangent)
-        {
-            this.time = time;
-            this.value = value;
-            this.inTangent = inTangent;
-            this.outTangent = outTangent;
-        }
     }
 
     /// <summary>Piecewise linear between its keys (tangents are kept but not used); the default is linear from 0 to 1.</summary>
@@ -85,8 +65,6 @@ namespace UnityEngine
         {
             keys = new[] { new Keyframe(0f, 0f), new Keyframe(1f, 1f) };
         }
-
-        public AnimationCurve(params Keyframe[] keys) { this.keys = keys ?? new Keyframe[0]; }
 
         /// <summary>Before the first key its value, after the last key its value, linear in between.</summary>
         public float Evaluate(float time)

@@ -24,13 +24,7 @@ namespace UnityEngine
 
         public void SetColor(string name, Color value) => _vectors[name] = new Vector4(value.r, value.g, value.b, value.a);
 
-        public Color GetColor(string name) => _vectors.TryGetValue(name, out var v) ? new Color(v.x, v.y, v.z, v.w) : Color.clear;
-
         public void SetVector(string name, Vector4 value) => _vectors[name] = value;
-
-        public Vector4 GetVector(string name) => _vectors.TryGetValue(name, out var v) ? v : Vector4.zero;
-
-        public void SetFloat(string name, float value) => _floats[name] = value;
 
         internal void CopyFrom(MaterialPropertyBlock other)
         {
@@ -63,9 +57,6 @@ namespace UnityEngine
             _properties = new MaterialPropertyBlock();
             _properties.CopyFrom(properties);
         }
-
-        /// <summary>Fills the block with the kept values (empty when none were set).</summary>
-        public void GetPropertyBlock(MaterialPropertyBlock properties) => properties.CopyFrom(_properties);
     }
 
     public class MeshRenderer : Renderer { }
@@ -76,8 +67,6 @@ namespace UnityEngine
         [SerializeField] private Sprite _sprite;
 
         public Color color { get => _color; set => _color = value; }
-
-        public Sprite sprite { get => _sprite; set => _sprite = value; }
     }
 
     /// <summary>A device: Play and Stop print `[particles] &lt;object name&gt; play|stop`; Emit counts the particles.</summary>
@@ -100,14 +89,6 @@ namespace UnityEngine
         [SerializeField] private AudioClip _clip;
         [SerializeField] private float _volume = 1f;
         [SerializeField] private bool _mute;
-
-        public AudioClip clip { get => _clip; set => _clip = value; }
-
-        public float volume { get => _volume; set => _volume = Mathf.Clamp01(value); }
-
-        public bool mute { get => _mute; set => _mute = value; }
-
-        public void Play() => Sound(_clip, 1f);
 
         /// <summary>Plays the clip at volume * volumeScale.</summary>
         public void PlayOneShot(AudioClip clip, float volumeScale = 1f) => Sound(clip, volumeScale);
@@ -140,9 +121,5 @@ namespace UnityEngine
         [SerializeField] private bool _blocksRaycasts = true;
 
         public float alpha { get => _alpha; set => _alpha = Mathf.Clamp01(value); }
-
-        public bool interactable { get => _interactable; set => _interactable = value; }
-
-        public bool blocksRaycasts { get => _blocksRaycasts; set => _blocksRaycasts = value; }
     }
 }

@@ -28,8 +28,6 @@ namespace UnityEngine
 
         public Transform transform => _transform;
 
-        public bool activeSelf => activeSelfInternal;
-
         public bool activeInHierarchy =>
             !destroyed && activeSelfInternal && (_transform.parentInternal == null || _transform.parentInternal.gameObject.activeInHierarchy);
 
@@ -97,17 +95,6 @@ namespace UnityEngine
             return null;
         }
 
-        public T[] GetComponents<T>()
-        {
-            var result = new List<T>();
-            foreach (var c in components)
-            {
-                if (c is T t) result.Add(t);
-            }
-
-            return result.ToArray();
-        }
-
         /// <summary>Depth first from this object; only active objects unless includeInactive.</summary>
         public T GetComponentInChildren<T>(bool includeInactive = false)
         {
@@ -133,52 +120,6 @@ namespace UnityEngine
 
             foreach (var child in go._transform.children) AddInChildren(child.gameObject, includeInactive, into);
         }
-
-        /// <summary>This object first, then its parents.</summary>
-        public T GetComponentInParent<T>(bool includeInactive = false)
-        {
-            for (var t = _transform; t != null; t = t.parentInternal)
-            {
-                if (includeInactive || t.gameObject.activeInHierarchy)
-                {
-                    var found = t.gameObject.GetComponent<T>();
-                    if (found != null) return found;
-                }
-            }
-
-            return default;
-        }
-
-        /// <summary>
-        /// An active scene object by name, or by a path of names ("Canvas/Board/Tile"); a leading '/' anchors the path
-        /// at a root object.
-        /// </summary>
-        public static GameObject Find(string name)
-        {
-            if (string.IsNullOrEmpty(name)) return null;
-
-            bool anchored = name.StartsWith("/");
-            var parts = name.Trim('/').Split('/');
-            foreach (var go in World.ActiveSceneObjects())
-            {
-                var t = go.transform;
-                bool match = true;
-                for (int i = parts.Length - 1; i >= 0; i--)
-                {
-                    if (t == null || t.gameObject.name != parts[i])
-                    {
-                        match = false;
-                        break;
-                    }
-
-                    t = t.parentInternal;
-                }
-
-                if (match && (!anchored || t == null)) return go;
-            }
-
-            return null;
-        }
     }
 
     public class Component : Object
@@ -202,15 +143,9 @@ namespace UnityEngine
 
         public T GetComponent<T>() => gameObjectInternal.GetComponent<T>();
 
-        public Component GetComponent(Type type) => gameObjectInternal.GetComponent(type);
-
-        public T[] GetComponents<T>() => gameObjectInternal.GetComponents<T>();
-
         public T GetComponentInChildren<T>(bool includeInactive = false) => gameObjectInternal.GetComponentInChildren<T>(includeInactive);
 
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => gameObjectInternal.GetComponentsInChildren<T>(includeInactive);
-
-        public T GetComponentInParent<T>(bool includeInactive = false) => gameObjectInternal.GetComponentInParent<T>(includeInactive);
     }
 
     public class Behaviour : Component
@@ -243,8 +178,6 @@ namespace UnityEngine
 
     public class ScriptableObject : Object
     {
-        public static T CreateInstance<T>() where T : ScriptableObject => (T)CreateInstance(typeof(T));
-
         /// <summary>Creates the asset object and runs its Awake and OnEnable.</summary>
         public static ScriptableObject CreateInstance(Type type)
         {
@@ -347,8 +280,6 @@ namespace UnityEngine
         private object SiblingItem => parentInternal != null ? (object)this : gameObject;
 
         public Transform GetChild(int index) => children[index];
-
-        public int GetSiblingIndex() { var siblings = Siblings(); return siblings == null ? 0 : siblings.IndexOf(SiblingItem); }
 
         public void SetSiblingIndex(int index)
         {

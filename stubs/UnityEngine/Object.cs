@@ -15,8 +15,6 @@ namespace UnityEngine
 
         public virtual string name { get => _name; set => _name = value ?? ""; }
 
-        public int GetInstanceID() => _instanceId;
-
         public override string ToString() => name + " (" + GetType().FullName + ")";
 
         public override bool Equals(object other) => other is Object o ? this == o : other == null && this == null;
@@ -35,8 +33,6 @@ namespace UnityEngine
 
         public static bool operator !=(Object a, Object b) => !(a == b);
 
-        public static implicit operator bool(Object o) => !IsNull(o);
-
         /// <summary>Clones at the original's world position; a component original returns the clone's matching component.</summary>
         public static T Instantiate<T>(T original) where T : Object =>
             (T)Cloner.Instantiate(original, null, false, Vector3.zero, Quaternion.identity);
@@ -44,10 +40,6 @@ namespace UnityEngine
         /// <summary>Clones under the parent, keeping the original's local position, rotation and scale.</summary>
         public static T Instantiate<T>(T original, Transform parent) where T : Object =>
             (T)Cloner.Instantiate(original, parent, false, Vector3.zero, Quaternion.identity);
-
-        /// <summary>Clones as a root object at the given world position and rotation.</summary>
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object =>
-            (T)Cloner.Instantiate(original, null, true, position, rotation);
 
         /// <summary>Destroys at the end of the current frame (EngineLoop.Frame).</summary>
         public static void Destroy(Object obj)
@@ -57,13 +49,6 @@ namespace UnityEngine
             World.queuedForDestroy.Add(obj);
             World.destroyQueue.Add(obj);
         }
-
-        public static void DestroyImmediate(Object obj)
-        {
-            if (obj != null) World.DestroyNow(obj);
-        }
-
-        public static void DontDestroyOnLoad(Object target) { }
 
         /// <summary>Components (or GameObjects) of the type on active objects of the scene.</summary>
         public static T[] FindObjectsOfType<T>() where T : Object

@@ -49,15 +49,6 @@ namespace UnityEngine
         Ukrainian, Vietnamese, ChineseSimplified, ChineseTraditional, Unknown
     }
 
-    public enum RuntimePlatform
-    {
-        WindowsPlayer,
-        OSXPlayer,
-        LinuxPlayer,
-        Android,
-        IPhonePlayer
-    }
-
     public static class Application
     {
         /// <summary>`$GAME_SYSTEM_LANGUAGE` (a SystemLanguage name) if set, else the current UI culture's language, else English.</summary>
@@ -93,12 +84,7 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>The game is an Android game; the stand-in plays that platform.</summary>
-        public static RuntimePlatform platform => RuntimePlatform.Android;
-
         public static string identifier => "com.DefaultCompany.Game";
-
-        public static bool isEditor => false;
 
         /// <summary>Prints `[url] url`.</summary>
         public static void OpenURL(string url) => Debug.Print("url", url);
@@ -138,22 +124,11 @@ namespace UnityEngine
 
         public static int GetInt(string key, int defaultValue = 0) => Values.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
 
-        public static float GetFloat(string key, float defaultValue = 0f) => Values.TryGetValue(key, out var v) && v is float f ? f : defaultValue;
-
         public static string GetString(string key, string defaultValue = "") => Values.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
 
         public static void SetInt(string key, int value) => Set(key, value);
 
-        public static void SetFloat(string key, float value) => Set(key, value);
-
         public static void SetString(string key, string value) => Set(key, value ?? "");
-
-        public static bool HasKey(string key) => Values.ContainsKey(key);
-
-        public static void DeleteKey(string key)
-        {
-            if (Values.Remove(key)) Save();
-        }
 
         public static void DeleteAll() { Values.Clear(); Save(); }
 
@@ -240,31 +215,6 @@ namespace UnityEngine
     }
 
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
-    public class HeaderAttribute : Attribute
-    {
-        public HeaderAttribute(string header) { this.header = header; }
-
-        public string header { get; }
-    }
-
-    [AttributeUsage(AttributeTargets.Field)]
-    public class TooltipAttribute : Attribute
-    {
-        public TooltipAttribute(string tooltip) { this.tooltip = tooltip; }
-
-        public string tooltip { get; }
-    }
-
-    [AttributeUsage(AttributeTargets.Field)]
-    public sealed class RangeAttribute : Attribute
-    {
-        public RangeAttribute(float min, float max) { this.min = min; this.max = max; }
-
-        public float min { get; }
-        public float max { get; }
-    }
-
-    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
     public class SpaceAttribute : Attribute
     {
         public SpaceAttribute() : this(8f) { }
@@ -283,13 +233,5 @@ namespace UnityEngine
 
         public int minLines { get; }
         public int maxLines { get; }
-    }
-
-    [AttributeUsage(AttributeTargets.Class)]
-    public sealed class CreateAssetMenuAttribute : Attribute
-    {
-        public string fileName { get; set; }
-        public string menuName { get; set; }
-        public int order { get; set; }
     }
 }
