@@ -15,13 +15,13 @@ namespace DG.Tweening
     }
 
     /// <summary>
-    /// A tween runs on a local clock (its delay, then its duration). Top-level tweens are advanced by
+    /// A tween runs on a local clock over its duration. Top-level tweens are advanced by
     /// DOTween.ManualUpdate; a tween appended to a Sequence is driven by that sequence only.
     /// </summary>
     public abstract class Tween
     {
         internal bool active = true, playing = true, started, completed;
-        internal float delay, elapsed;
+        internal float elapsed;
         internal bool ignoreTimeScale;
         internal Ease ease = Ease.OutQuad;
         internal AnimationCurve curve;
@@ -38,9 +38,8 @@ namespace DG.Tweening
         }
 
         internal abstract float Duration { get; }
-        internal float FullDuration => delay + Duration;
 
-        /// <summary>Start values are read when the tween first runs past its delay.</summary>
+        /// <summary>Start values are read when the tween first runs.</summary>
         protected virtual void Startup() { }
 
         /// <summary>Sets the tweened value for an eased factor; final means the exact end value.</summary>
@@ -51,16 +50,15 @@ namespace DG.Tweening
 
         internal void Advance(float deltaTime) => Goto(elapsed + deltaTime);
 
-        /// <summary>Moves to local time (delay included); +infinity jumps to the end.</summary>
+        /// <summary>Moves to local time; +infinity jumps to the end.</summary>
         internal void Goto(float localTime)
         {
             if (!active || completed) return;
             if (TargetGone) { Remove(); return; }
             elapsed = localTime;
-            if (localTime < delay) return;
             if (!started) { started = true; Startup(); }
             var duration = Duration;
-            var position = Math.Min(localTime - delay, duration);
+            var position = Math.Min(localTime, duration);
             var done = position >= duration;
             Apply(done ? 1f : Evaluate(position / duration), done);
             if (done && active && !completed) Finish();
@@ -142,7 +140,7 @@ namespace DG.Tweening
             DOTween.Remove(tween);
             tween.parent = this;
             _items.Add((_length, tween, null));
-            _length += tween.FullDuration;
+            _length += tween.Duration;
         }
 
         internal void AddInterval(float interval) => _length += Math.Max(0f, interval);

@@ -34,7 +34,6 @@ namespace DesperateDevs.Logging
     public static class fabl
     {
         static readonly Dictionary<string, Logger> _loggers = new Dictionary<string, Logger>();
-        static LogLevel _globalLogLevel;
         static LogDelegate _appenders;
         static Logger _fabl;
 
@@ -50,7 +49,7 @@ namespace DesperateDevs.Logging
         {
             if (!_loggers.TryGetValue(name, out var logger))
             {
-                logger = new Logger(name) { logLevel = _globalLogLevel };
+                logger = new Logger(name);
                 logger.OnLog += _appenders;
                 _loggers.Add(name, logger);
             }

@@ -64,7 +64,6 @@ namespace UnityEngine
     public class SpriteRenderer : Renderer
     {
         [SerializeField] private Color _color = Color.white;
-        [SerializeField] private Sprite _sprite;
 
         public Color color { get => _color; set => _color = value; }
     }
@@ -83,12 +82,10 @@ namespace UnityEngine
         public void Emit(int count) => particleCount += count;
     }
 
-    /// <summary>A device: what it plays is printed as `[audio] play &lt;clip name&gt; volume &lt;v&gt;`; a muted source stays silent.</summary>
+    /// <summary>A device: what it plays is printed as `[audio] play &lt;clip name&gt; volume &lt;v&gt;`.</summary>
     public class AudioSource : Behaviour
     {
-        [SerializeField] private AudioClip _clip;
         [SerializeField] private float _volume = 1f;
-        [SerializeField] private bool _mute;
 
         /// <summary>Plays the clip at volume * volumeScale.</summary>
         public void PlayOneShot(AudioClip clip, float volumeScale = 1f) => Sound(clip, volumeScale);
@@ -107,18 +104,13 @@ namespace UnityEngine
                 return;
             }
 
-            if (!_mute)
-            {
-                Debug.Print("audio", "play " + what.name + " volume " + (_volume * scale).ToString("0.###", CultureInfo.InvariantCulture));
-            }
+            Debug.Print("audio", "play " + what.name + " volume " + (_volume * scale).ToString("0.###", CultureInfo.InvariantCulture));
         }
     }
 
     public class CanvasGroup : Behaviour
     {
         [SerializeField] private float _alpha = 1f;
-        [SerializeField] private bool _interactable = true;
-        [SerializeField] private bool _blocksRaycasts = true;
 
         public float alpha { get => _alpha; set => _alpha = Mathf.Clamp01(value); }
     }

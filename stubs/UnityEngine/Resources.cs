@@ -236,34 +236,16 @@ namespace UnityEngine
             return go;
         }
 
-        /// <summary>A serialized field by name (or former name, or auto-property name), else a settable public property.</summary>
+        /// <summary>Sets the serialized fields named in the JSON object.</summary>
         private static void SetFields(object target, JsonElement fields, Context context)
         {
             var type = target.GetType();
             foreach (var p in fields.EnumerateObject())
             {
-                FieldInfo field = null;
-                foreach (var f in Serialized.Fields(type))
-                {
-                    if (f.Name == p.Name || f.Name == "<" + p.Name + ">k__BackingField" ||
-                        Array.Exists((Serialization.FormerlySerializedAsAttribute[])f.GetCustomAttributes(typeof(Serialization.FormerlySerializedAsAttribute), false),
-                            a => a.oldName == p.Name))
-                    {
-                        field = f;
-                        break;
-                    }
-                }
-
+                var field = Array.Find(Serialized.Fields(type), f => f.Name == p.Name);
                 if (field != null)
                 {
                     field.SetValue(target, Convert(p.Value, field.FieldType, context));
-                    continue;
-                }
-
-                var property = type.GetProperty(p.Name, BindingFlags.Instance | BindingFlags.Public);
-                if (property != null && property.CanWrite && property.GetIndexParameters().Length == 0)
-                {
-                    property.SetValue(target, Convert(p.Value, property.PropertyType, context));
                     continue;
                 }
 

@@ -123,12 +123,8 @@ namespace UnityEngine.EventSystems
 
 namespace UnityEngine.Serialization
 {
-    /// <summary>The JSON loader also accepts a field's former names.</summary>
-    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
+    /// <summary>Only its namespace is used (ShapeTileView's using directive).</summary>
     public class FormerlySerializedAsAttribute : Attribute
     {
-        public FormerlySerializedAsAttribute(string oldName) { this.oldName = oldName; }
-
-        public string oldName { get; }
     }
 }
