@@ -15,7 +15,7 @@ public abstract class GameTest : IDisposable
     readonly string _prefs = Path.GetTempFileName();
     protected readonly StringWriter Out = new StringWriter();
 
-    protected const string L1 = "03r 03d 13r 02d", L2 = "22r 22d 01d 01u", L4 = "04d 04d 50l 42d 42u 22r 22u 22d";
+    protected const string L1 = "03r 03d 13r 02d", L2 = "22r 22d 01d 01u", L3 = "02d 02u 20l 20r 33u 33d", L4 = "04d 04d 50l 42d 42u 22r 22u 22d";
 
     protected GameTest(string language = "English")
     {

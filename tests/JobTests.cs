@@ -131,6 +131,7 @@ public class JobTests : GameTest
         var shown = Shown();
         Assert.Contains("text \"Level 2\"", shown);
         Assert.DoesNotContain("LevelCompletePopup", shown);
+        Assert.DoesNotContain("SkipButton", shown);
     }
 
     [Fact]
@@ -178,7 +179,10 @@ public class JobTests : GameTest
         Assert.Contains("[firebase] skip_level {level: 1}", Printed);
         Assert.Equal(2, Game.currentLevel.Value);
         Launch();
-        PlayLevel(3);
+        PlayLevel(2);
+        Moves(L3);
+        Wait(2);
+        Tap("LevelCompletePopup/Panel/ContinueButton");
         Wait(11);
         Assert.DoesNotContain("SkipButton", Shown());
     }
