@@ -114,21 +114,11 @@ namespace UnityEngine
         /// Clones the whole hierarchy of a GameObject (or of a component's GameObject), copies the serialized fields,
         /// points references into the original hierarchy at their clones, then runs Awake/OnEnable of the clones.
         /// </summary>
-        internal static Object Instantiate(Object original, Transform parent, bool setWorld, Vector3 position, Quaternion rotation)
+        internal static Object Instantiate(Object original, Transform parent)
         {
             if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
 
             if (parent == null) parent = null; // a destroyed parent counts as none
-
-            if (original is ScriptableObject asset)
-            {
-                var copy = (ScriptableObject)Activator.CreateInstance(asset.GetType(), true);
-                Serialized.CopyFields(asset, copy, null);
-                copy.name = asset.name + "(Clone)";
-                World.Send(copy, World.Msg.Awake);
-                World.Send(copy, World.Msg.OnEnable);
-                return copy;
-            }
 
             var sourceRoot = original as GameObject ?? (original as Component)?.gameObject;
             if (sourceRoot == null) throw new ArgumentException("Instantiate: cannot clone " + original);
@@ -153,12 +143,7 @@ namespace UnityEngine
             }
             else if (scene) World.roots.Add(root);
 
-            if (setWorld)
-            {
-                rootTransform.position = position;
-                rootTransform.rotation = rotation;
-            }
-            else if (parent == null)
+            if (parent == null)
             {
                 rootTransform.localPosition = sourceRoot.transform.position;
                 rootTransform.localRotation = sourceRoot.transform.rotation;

@@ -35,11 +35,11 @@ namespace UnityEngine
 
         /// <summary>Clones at the original's world position; a component original returns the clone's matching component.</summary>
         public static T Instantiate<T>(T original) where T : Object =>
-            (T)Cloner.Instantiate(original, null, false, Vector3.zero, Quaternion.identity);
+            (T)Cloner.Instantiate(original, null);
 
         /// <summary>Clones under the parent, keeping the original's local position, rotation and scale.</summary>
         public static T Instantiate<T>(T original, Transform parent) where T : Object =>
-            (T)Cloner.Instantiate(original, parent, false, Vector3.zero, Quaternion.identity);
+            (T)Cloner.Instantiate(original, parent);
 
         /// <summary>Destroys at the end of the current frame (EngineLoop.Frame).</summary>
         public static void Destroy(Object obj)
