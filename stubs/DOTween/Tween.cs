@@ -22,7 +22,6 @@ namespace DG.Tweening
     {
         internal bool active = true, playing = true, started, completed;
         internal float elapsed;
-        internal bool ignoreTimeScale;
         internal Ease ease = Ease.OutQuad;
         internal AnimationCurve curve;
         internal TweenCallback onComplete, onStepComplete;
@@ -160,7 +159,6 @@ namespace DG.Tweening
 
     public static class DOTween
     {
-        public static float timeScale = 1f;
         private static readonly List<Tween> _tweens = new List<Tween>();
 
         internal static void Add(Tween tween) => _tweens.Add(tween);
@@ -170,12 +168,12 @@ namespace DG.Tweening
 
         /// <summary>Advances every playing top-level tween. Tweens created by callbacks during this
         /// update start on the next one.</summary>
-        public static void ManualUpdate(float deltaTime, float unscaledDeltaTime)
+        public static void ManualUpdate(float deltaTime)
         {
             foreach (var tween in _tweens.ToArray())
             {
                 if (!tween.active || !tween.playing || tween.parent != null) continue;
-                tween.Advance(tween.ignoreTimeScale ? unscaledDeltaTime : deltaTime * timeScale);
+                tween.Advance(deltaTime);
             }
         }
 
@@ -191,9 +189,9 @@ namespace DG.Tweening
     public static class DOVirtual
     {
         /// <summary>An interval sequence whose OnStepComplete is the callback (so Kill(true) calls it).</summary>
-        public static Tween DelayedCall(float delay, TweenCallback callback, bool ignoreTimeScale = true)
+        public static Tween DelayedCall(float delay, TweenCallback callback)
         {
-            var sequence = new Sequence { ignoreTimeScale = ignoreTimeScale, onStepComplete = callback };
+            var sequence = new Sequence { onStepComplete = callback };
             sequence.AddInterval(delay);
             return sequence;
         }

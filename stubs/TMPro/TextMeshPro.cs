@@ -11,7 +11,6 @@ namespace TMPro
 
     public struct TMP_LinkInfo
     {
-        public TMP_Text textComponent;
         public int linkTextfirstCharacterIndex;
         public int linkTextLength;
         internal string id;
@@ -23,15 +22,12 @@ namespace TMPro
 
     public class TMP_TextInfo
     {
-        public TMP_Text textComponent;
-        public int characterCount;
         public int linkCount;
         public TMP_LinkInfo[] linkInfo = new TMP_LinkInfo[0];
-        internal string visibleText = "";
     }
 
-    /// <summary>Text with rich-text tags. textInfo holds the visible text (tags removed) and the
-    /// `&lt;link="id"&gt;text&lt;/link&gt;` links, parsed again whenever text changes.</summary>
+    /// <summary>Text with rich-text tags. textInfo holds the `&lt;link="id"&gt;text&lt;/link&gt;` links,
+    /// placed in the visible text (tags removed), parsed again whenever text changes.</summary>
     public abstract class TMP_Text : UnityEngine.UI.Graphic
     {
         [SerializeField] private string _text = "";
@@ -59,11 +55,21 @@ namespace TMPro
         }
 
         /// <summary>Any "&lt;...&gt;" is a tag and takes no character; link tags open and close links.</summary>
-        private TMP_TextInfo Parse(string source)
+        private static TMP_TextInfo Parse(string source)
         {
             var visible = new StringBuilder();
             var links = new List<TMP_LinkInfo>();
             var openLink = -1;
+
+            void CloseLink()
+            {
+                var link = links[openLink];
+                link.linkTextLength = visible.Length - link.linkTextfirstCharacterIndex;
+                link.linkText = visible.ToString(link.linkTextfirstCharacterIndex, link.linkTextLength);
+                links[openLink] = link;
+                openLink = -1;
+            }
+
             for (var i = 0; i < source.Length; i++)
             {
                 var close = source[i] == '<' ? source.IndexOf('>', i + 1) : -1;
@@ -73,32 +79,15 @@ namespace TMPro
                 if (tag.StartsWith("link=") || tag.StartsWith("link ="))
                 {
                     var id = tag.Substring(tag.IndexOf('=') + 1).Trim().Trim('"', '\'');
-                    links.Add(new TMP_LinkInfo { textComponent = this, id = id, linkTextfirstCharacterIndex = visible.Length });
+                    links.Add(new TMP_LinkInfo { id = id, linkTextfirstCharacterIndex = visible.Length });
                     openLink = links.Count - 1;
                 }
-                else if (tag == "/link" && openLink >= 0)
-                {
-                    var link = links[openLink];
-                    link.linkTextLength = visible.Length - link.linkTextfirstCharacterIndex;
-                    link.linkText = visible.ToString(link.linkTextfirstCharacterIndex, link.linkTextLength);
-                    links[openLink] = link;
-                    openLink = -1;
-                }
+                else if (tag == "/link" && openLink >= 0) CloseLink();
             }
 
-            if (openLink >= 0)
-            {
-                var link = links[openLink];
-                link.linkTextLength = visible.Length - link.linkTextfirstCharacterIndex;
-                link.linkText = visible.ToString(link.linkTextfirstCharacterIndex, link.linkTextLength);
-                links[openLink] = link;
-            }
+            if (openLink >= 0) CloseLink();
 
-            return new TMP_TextInfo
-            {
-                textComponent = this, visibleText = visible.ToString(), characterCount = visible.Length,
-                linkCount = links.Count, linkInfo = links.ToArray()
-            };
+            return new TMP_TextInfo { linkCount = links.Count, linkInfo = links.ToArray() };
         }
     }
 

@@ -49,13 +49,11 @@ namespace UnityEngine
     public struct Keyframe
     {
         public float time, value;
-        public float inTangent;
-        public float outTangent;
 
-        public Keyframe(float time, float value) { this.time = time; this.value = value; inTangent = 0f; outTangent = 0f; }
+        public Keyframe(float time, float value) { this.time = time; this.value = value; }
     }
 
-    /// <summary>Piecewise linear between its keys (tangents are kept but not used); the default is linear from 0 to 1.</summary>
+    /// <summary>Piecewise linear between its keys; the default is linear from 0 to 1.</summary>
     [Serializable]
     public class AnimationCurve
     {

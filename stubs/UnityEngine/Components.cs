@@ -16,11 +16,10 @@ namespace UnityEngine
         public float aspect { get => _aspect; set => _aspect = value; }
     }
 
-    /// <summary>Named colours, vectors and floats, kept by value.</summary>
+    /// <summary>Named colours and vectors, kept by value.</summary>
     public class MaterialPropertyBlock
     {
         private readonly Dictionary<string, Vector4> _vectors = new Dictionary<string, Vector4>();
-        private readonly Dictionary<string, float> _floats = new Dictionary<string, float>();
 
         public void SetColor(string name, Color value) => _vectors[name] = new Vector4(value.r, value.g, value.b, value.a);
 
@@ -29,12 +28,9 @@ namespace UnityEngine
         internal void CopyFrom(MaterialPropertyBlock other)
         {
             _vectors.Clear();
-            _floats.Clear();
             if (other == null) return;
 
             foreach (var pair in other._vectors) _vectors[pair.Key] = pair.Value;
-
-            foreach (var pair in other._floats) _floats[pair.Key] = pair.Value;
         }
     }
 
@@ -68,18 +64,14 @@ namespace UnityEngine
         public Color color { get => _color; set => _color = value; }
     }
 
-    /// <summary>A device: Play and Stop print `[particles] &lt;object name&gt; play|stop`; Emit counts the particles.</summary>
+    /// <summary>A device: Play and Stop print `[particles] &lt;object name&gt; play|stop`; Emit shows nothing.</summary>
     public class ParticleSystem : Component
     {
-        public bool isPlaying { get; private set; }
+        public void Play() => Debug.Print("particles", name + " play");
 
-        public int particleCount { get; private set; }
+        public void Stop() => Debug.Print("particles", name + " stop");
 
-        public void Play() { isPlaying = true; Debug.Print("particles", name + " play"); }
-
-        public void Stop() { isPlaying = false; Debug.Print("particles", name + " stop"); }
-
-        public void Emit(int count) => particleCount += count;
+        public void Emit(int count) { }
     }
 
     /// <summary>A device: what it plays is printed as `[audio] play &lt;clip name&gt; volume &lt;v&gt;`.</summary>

@@ -306,7 +306,7 @@ namespace UnityEngine
 
             try
             {
-                DG.Tweening.DOTween.ManualUpdate(deltaTime, deltaTime);
+                DG.Tweening.DOTween.ManualUpdate(deltaTime);
             }
             catch (Exception e)
             {
@@ -355,24 +355,17 @@ namespace UnityEngine
     public static class Time
     {
         public static float time { get; private set; }
-        public static float deltaTime { get; private set; }
-        public static float unscaledDeltaTime { get; private set; }
 
         /// <summary>Simulated: the sum of the frame times, so runs are repeatable.</summary>
         public static float realtimeSinceStartup { get; private set; }
 
-        public static int frameCount { get; private set; }
-
         internal static void Advance(float dt)
         {
-            deltaTime = dt;
-            unscaledDeltaTime = dt;
             time += dt;
             realtimeSinceStartup += dt;
-            frameCount++;
         }
 
-        internal static void ResetTime() { time = deltaTime = unscaledDeltaTime = realtimeSinceStartup = 0f; frameCount = 0; }
+        internal static void ResetTime() => time = realtimeSinceStartup = 0f;
     }
 
     public static class Input

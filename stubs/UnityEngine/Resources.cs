@@ -68,7 +68,8 @@ namespace UnityEngine
             var name = Path.GetFileName(path);
             try
             {
-                if (File.Exists(basePath + ".json")) JsonLoader.Load(File.ReadAllText(basePath + ".json"), path + ".json", name, into);
+                var json = File.Exists(basePath + ".json") ? File.ReadAllText(basePath + ".json") : null;
+                if (json != null) JsonLoader.Load(json, path + ".json", name, into);
 
                 if (File.Exists(basePath + ".png"))
                 {
@@ -93,10 +94,7 @@ namespace UnityEngine
                     into.Add(new TextAsset(File.ReadAllText(basePath + ".txt")) { name = name });
                 }
 
-                if (File.Exists(basePath + ".json"))
-                {
-                    into.Add(new TextAsset(File.ReadAllText(basePath + ".json")) { name = name });
-                }
+                if (json != null) into.Add(new TextAsset(json) { name = name });
             }
             catch (Exception e)
             {

@@ -132,14 +132,14 @@ namespace UnityEngine
 
         public static void DeleteAll() { Values.Clear(); Save(); }
 
-        /// <summary>Lines of `key TAB type TAB value` (i, f or s; tabs, newlines and backslashes escaped).</summary>
+        /// <summary>Lines of `key TAB type TAB value` (i or s; tabs, newlines and backslashes escaped).</summary>
         public static void Save()
         {
             var lines = new List<string>();
             foreach (var pair in Values)
             {
-                string type = pair.Value is int ? "i" : pair.Value is float ? "f" : "s";
-                string value = pair.Value is float f ? f.ToString("R", CultureInfo.InvariantCulture) : System.Convert.ToString(pair.Value, CultureInfo.InvariantCulture);
+                string type = pair.Value is int ? "i" : "s";
+                string value = System.Convert.ToString(pair.Value, CultureInfo.InvariantCulture);
                 lines.Add(Escape(pair.Key) + "\t" + type + "\t" + Escape(value));
             }
 
@@ -170,10 +170,6 @@ namespace UnityEngine
                 var key = Unescape(parts[0]);
                 var text = Unescape(parts[2]);
                 if (parts[1] == "i" && int.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out var i)) values[key] = i;
-                else if (parts[1] == "f" && float.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out var f))
-                {
-                    values[key] = f;
-                }
                 else if (parts[1] == "s") values[key] = text;
             }
 
