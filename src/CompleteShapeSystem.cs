@@ -5,8 +5,8 @@ using Entitas;
 using UnityEngine;
 
 /// <summary>
-/// Marks each changed shape complete when no fold direction fits. This is recomputed on every shape
-/// change, so a shape can also become incomplete again.
+/// Marks each live shape complete when no fold direction fits. This is recomputed for every shape on
+/// every shape change, since a shape that grows can block a neighbour's last fold.
 /// </summary>
 public sealed class CompleteShapeSystem : ReactiveSystem<GameEntity>
 {
@@ -40,7 +40,7 @@ public sealed class CompleteShapeSystem : ReactiveSystem<GameEntity>
         // hit.
         _shapeEntities.GetEntities(_shapeEntityBuffer);
         
-        foreach (var entity in entities)
+        foreach (var entity in _shapeEntityBuffer)
         {
             bool isComplete = true;
             

@@ -11,6 +11,7 @@ public class HintUIView : MonoBehaviour, IAnyShowHintListener, IAnyShowHintRemov
     /// Creation index of the entity whose ShowHint was added; -1 means none.
     /// </summary>
     private int _currentIndex = -1;
+    private GameEntity _gameListener;
 
     private static SavegameService _savegameService => SavegameService.Instance;
 
@@ -19,6 +20,7 @@ public class HintUIView : MonoBehaviour, IAnyShowHintListener, IAnyShowHintRemov
         HintButton.AddClickListener(_ => Click());
         var gameContext = Contexts.sharedInstance.game;
         var listenerEntity = gameContext.CreateEntity();
+        _gameListener = listenerEntity;
         listenerEntity.AddAnyShowHintRemovedListener(this);
         listenerEntity.AddAnyShowHintListener(this);
         listenerEntity.AddAnyLevelCompleteListener(this);
@@ -27,6 +29,12 @@ public class HintUIView : MonoBehaviour, IAnyShowHintListener, IAnyShowHintRemov
         var shouldActivate = gameContext.GetEntities(GameMatcher.ShowHint).Length == 0;
         HintButton.gameObject.SetActive(shouldActivate);
         HintButton.IsEnabled = shouldActivate;
+    }
+
+    private void OnDestroy()
+    {
+        // Destroys the listener entity so that events stop reaching a destroyed view.
+        _gameListener?.Destroy();
     }
 
     public void OnAnyShowHint(GameEntity entity)
@@ -84,10 +92,10 @@ public class HintUIView : MonoBehaviour, IAnyShowHintListener, IAnyShowHintRemov
             },
             () =>
             {
-                // Ad failure callback: the button is enabled again, but the overlay stays as it
-                // is.
+                // Ad failure callback: the button is enabled again and the overlay fades out.
                 HintButton.IsEnabled = true;
                 Debug.LogError("Rewarded failed");
+                _overlayImage.DOFade(0, 0.4f);
             });
         });
     }

@@ -33,7 +33,7 @@ public class SkipLevelView : MonoBehaviour, IAnyLevelCompleteListener, IAnyCurre
 
         _contexts.input.CreateEntity().AddAnyStartLevelListener(this);
 
-        // Startup hide, passing null, which OnAnyLevelComplete ignores.
+        // Startup hide, passing null, so that OnAnyLevelComplete leaves a pending delayed show.
         DOVirtual.DelayedCall(0.1f, () =>
         {
             OnAnyLevelComplete(null);
@@ -57,6 +57,12 @@ public class SkipLevelView : MonoBehaviour, IAnyLevelCompleteListener, IAnyCurre
 
     public void OnAnyLevelComplete(GameEntity entity)
     {
+        // A completed level drops its pending delayed show; the startup hide passes null.
+        if (entity != null)
+        {
+            _showDelayedTween?.Kill();
+        }
+
         Hide();
     }
 

@@ -17,7 +17,7 @@ public class SpriteToArrayTest : MonoBehaviour
         var cameraFov = _camera.fieldOfView;
         var num = 0.5f * (cameraFov - 10) * Mathf.Deg2Rad;
         var z1 = (_cube.localScale.y / 2) / Mathf.Tan(num);
-        var z2 = (_cube.localScale.x / 2) / Mathf.Tan(num * _camera.aspect);
+        var z2 = (_cube.localScale.x / 2) / (Mathf.Tan(num) * _camera.aspect);
         var dist = Mathf.Max(z1, z2);
         _camera.transform.position = Vector3.zero.SetZ(-dist);
     }

@@ -45,8 +45,8 @@ public class UiBackground : MonoBehaviour, IThemeable
   private Dictionary<UiBackgroundStyle, UiBackgroundStyleContent> _styleContents;
 
   /// <summary>
-  /// The style map is built once from the theme that is current at that moment. It is not rebuilt
-  /// when the theme changes, so later theme events update _themeConfig but not these entries.
+  /// The style map is built from the theme that is current at that moment, and rebuilt whenever
+  /// _themeConfig is cleared or replaced.
   /// </summary>
   private Dictionary<UiBackgroundStyle, UiBackgroundStyleContent> StyleContents => _styleContents ?? (_styleContents = MapStyles());
 
@@ -97,6 +97,7 @@ public class UiBackground : MonoBehaviour, IThemeable
   {
     RemoveThemeEventListeners();
     _themeConfig = null;
+    _styleContents = null;
   }
 
   public void AddThemeEventListeners()
@@ -112,6 +113,7 @@ public class UiBackground : MonoBehaviour, IThemeable
   public void OnThemeChanged(IThemeConfig themeConfig)
   {
     _themeConfig = themeConfig;
+    _styleContents = null;
     UpdateState();
   }
 }

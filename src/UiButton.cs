@@ -54,8 +54,7 @@ public class UiButton :
   private Dictionary<UiButtonStyle, UiButtonStyleContent> _styleContents;
 
   /// <summary>
-  /// Built lazily once. A later theme change does not refresh these entries; it only replaces
-  /// _themeConfig.
+  /// Built lazily, and again after a theme change or a re-enable.
   /// </summary>
   private Dictionary<UiButtonStyle, UiButtonStyleContent> StyleContents => _styleContents ?? (_styleContents = MapStyles());
 
@@ -205,6 +204,7 @@ public class UiButton :
     RemoveEnableEventListeners();
     RemoveThemeEventListeners();
     _themeConfig = null;
+    _styleContents = null;
   }
 
   public void AddEnableEventListeners()
@@ -246,6 +246,7 @@ public class UiButton :
   public void OnThemeChanged(IThemeConfig themeConfig)
   {
     _themeConfig = themeConfig;
+    _styleContents = null;
     UpdateState();
   }
 

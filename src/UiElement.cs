@@ -27,8 +27,8 @@ public class UiElement : MonoBehaviour, IAnyThemeConfigListener
       {
         _isEnabled = value;
         OnEnabledChanged?.Invoke(this, value);
-        // Only direct children that carry a UiElement are notified. ParentEnabledChanged raises an
-        // event on the child but does not pass it further down.
+        // Direct children that carry a UiElement are notified, and ParentEnabledChanged passes it
+        // on to theirs.
         var children = GetTopLevelChildren(transform);
         foreach (var child in children)
         {
@@ -61,6 +61,10 @@ public class UiElement : MonoBehaviour, IAnyThemeConfigListener
   public void ParentEnabledChanged(UiElement uiElement, bool isEnabled)
   {
     OnParentEnabledChanged?.Invoke(uiElement, isEnabled);
+    foreach (var child in GetTopLevelChildren(transform))
+    {
+      child.ParentEnabledChanged(uiElement, isEnabled);
+    }
   }
 
   /// <summary>

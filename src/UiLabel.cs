@@ -45,7 +45,7 @@ public class UiLabel : MonoBehaviour, IThemeable, IAnyLocalizationListener
   private Dictionary<UiLabelStyle, UiLabelStyleContent> _styleContents;
 
   /// <summary>
-  /// Cached once from the theme at first use. A theme change does not rebuild it.
+  /// Cached from the theme at first use, and rebuilt after a theme change or a re-enable.
   /// </summary>
   private Dictionary<UiLabelStyle, UiLabelStyleContent> StyleContents => _styleContents ?? (_styleContents = MapStyles());
 
@@ -139,6 +139,7 @@ public class UiLabel : MonoBehaviour, IThemeable, IAnyLocalizationListener
     _listener.Destroy();
 
     _themeConfig = null;
+    _styleContents = null;
   }
 
   public void AddThemeEventListeners()
@@ -154,6 +155,7 @@ public class UiLabel : MonoBehaviour, IThemeable, IAnyLocalizationListener
   public void OnThemeChanged(IThemeConfig themeConfig)
   {
     _themeConfig = themeConfig;
+    _styleContents = null;
     UpdateState();
   }
 

@@ -16,6 +16,13 @@ public class GermanTests : GameTest
         Assert.Contains("PlayButton \"Spielen\"", shown);
         var play = Object.FindObjectsOfType<UiButton>().Single(b => b.name == "PlayButton");
         Assert.Equal(C.config.theme.AccentButton.UpColor, play.Image.Color);
+        var theme = (ThemeConfig)typeof(object).GetMethod("MemberwiseClone", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(C.config.theme, null);
+        var red = new Color(1, 0, 0);
+        foreach (var (name, value) in new (string, object)[] { ("_accentButton", new UiButtonStyleContent { UpColor = red, LabelStyle = play.Label.Style }), ("_accentButtonText", new UiLabelStyleContent { Color = red }), ("_background", new UiBackgroundStyleContent { Color = red }) })
+            typeof(ThemeConfig).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(theme, value);
+        C.config.themeConfigEntity.ReplaceComponent(ConfigComponentsLookup.ThemeConfig, new ThemeConfigComponent { value = theme });
+        Wait(0.1f);
+        Assert.Equal(new[] { red, red, red }, new[] { play.Image.Color, play.Label.Color, Object.FindObjectOfType<UiBackground>().Color });
         Launch("English");
         Assert.Contains("PlayButton \"Spielen\"", Shown());
     }
@@ -102,6 +109,9 @@ public class JobTests : GameTest
         Assert.Equal("21 22 31 32", Tiles(red));
         Assert.True(red.isShapeComplete);
         Assert.False(ShapeAt(0, 1).isShapeComplete);
+        Tap("Hud/RestartButton");
+        Moves("01d 22l");
+        Assert.True(ShapeAt(0, 1).isShapeComplete);
     }
 
     [Fact]
@@ -125,6 +135,8 @@ public class JobTests : GameTest
         Assert.True(Game.isLevelComplete);
         foreach (var line in new[] { "[firebase] level_complete {level: 0}", "play LevelCompleteInitial", "play LevelComplete ", "[particles] ConfettiLeft play" })
             Assert.Contains(line, Printed);
+        Wait(4);
+        Assert.DoesNotContain("SkipButton", Shown());
         Tap("LevelCompletePopup/Panel/ContinueButton");
         Assert.Contains("interstitial-unit shown (Continue)", Printed);
         Assert.Equal(1, PlayerPrefs.GetInt("HighestLevel"));
@@ -224,6 +236,12 @@ public class JobTests : GameTest
         Assert.Contains("SoundButton \"Sound\" [on]", shown);
         Assert.Contains("VibrationButton \"Vibration\" [off]", shown);
         Assert.DoesNotContain("GdprButton", shown);
+        var sound = Object.FindObjectsOfType<UiButton>().Single(b => b.name == "SoundButton");
+        var canvas = sound.transform.parent.parent.GetComponent<UiElement>();
+        canvas.IsEnabled = false;
+        Assert.Equal(C.config.theme.Button.DisabledColor, sound.Image.Color);
+        canvas.IsEnabled = true;
+        Assert.Equal(C.config.theme.Button.UpColor, sound.Image.Color);
         Tap("SettingsScreen/SoundButton");
         Tap("SettingsScreen/VibrationButton");
         Tap("SettingsScreen/RateButton");
@@ -335,7 +353,7 @@ public class JobTests : GameTest
         Assert.Equal(new Vector3(0, 0, -2f / Mathf.Tan(25 * Mathf.Deg2Rad)), camera.transform.position, new Vector3Comparer());
         cube.localScale = new Vector3(8, 1, 1);
         Wait(0.01f);
-        Assert.Equal(new Vector3(0, 0, -4f / Mathf.Tan(25 * Mathf.Deg2Rad * 9 / 16)), camera.transform.position, new Vector3Comparer());
+        Assert.Equal(new Vector3(0, 0, -4f / (Mathf.Tan(25 * Mathf.Deg2Rad) * 9 / 16)), camera.transform.position, new Vector3Comparer());
     }
 }
 

@@ -107,6 +107,7 @@ public class RuleTests : GameTest
             Tap("Hud/Hint/HintButton");
             Assert.Contains("[error] Rewarded failed", Printed);
             Assert.Contains("[firebase] rewarded_video_fail", Printed);
+            Assert.Equal(0, UnityEngine.Object.FindObjectsOfType<UnityEngine.UI.Image>().Single(i => i.name == "HintOverlay").color.a);
             Assert.False(Game.levelShapeEntity.isShowHint);
             Assert.Equal(0, PlayerPrefs.GetInt("ActiveHintForLevel_2"));
             Wait(10);
