@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -66,6 +67,13 @@ public abstract class GameTest : IDisposable
         PlayerPrefs.SetInt("TutorialComplete", 1);
         PlayerPrefs.SetInt("HighestLevel", level);
         Tap("MainMenu/PlayButton");
+    }
+
+    /// <summary>Sets private serialized fields, as a scene or asset would.</summary>
+    protected static void SetFields(object target, params (string Name, object Value)[] fields)
+    {
+        foreach (var (name, value) in fields)
+            target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(target, value);
     }
 
     protected string Shown()

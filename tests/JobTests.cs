@@ -18,8 +18,7 @@ public class GermanTests : GameTest
         Assert.Equal(C.config.theme.AccentButton.UpColor, play.Image.Color);
         var theme = (ThemeConfig)typeof(object).GetMethod("MemberwiseClone", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(C.config.theme, null);
         var red = new Color(1, 0, 0);
-        foreach (var (name, value) in new (string, object)[] { ("_accentButton", new UiButtonStyleContent { UpColor = red, LabelStyle = play.Label.Style }), ("_accentButtonText", new UiLabelStyleContent { Color = red }), ("_background", new UiBackgroundStyleContent { Color = red }) })
-            typeof(ThemeConfig).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(theme, value);
+        SetFields(theme, ("_accentButton", new UiButtonStyleContent { UpColor = red, LabelStyle = play.Label.Style }), ("_accentButtonText", new UiLabelStyleContent { Color = red }), ("_background", new UiBackgroundStyleContent { Color = red }));
         C.config.themeConfigEntity.ReplaceComponent(ConfigComponentsLookup.ThemeConfig, new ThemeConfigComponent { value = theme });
         Wait(0.1f);
         Assert.Equal(new[] { red, red, red }, new[] { play.Image.Color, play.Label.Color, Object.FindObjectOfType<UiBackground>().Color });
@@ -346,8 +345,7 @@ public class JobTests : GameTest
         var camera = new GameObject("Camera").AddComponent<Camera>();
         var cube = new GameObject("Cube").transform;
         var framing = new GameObject("Test").AddComponent<SpriteToArrayTest>();
-        foreach (var (name, value) in new (string, object)[] { ("_camera", camera), ("_cube", cube) })
-            typeof(SpriteToArrayTest).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(framing, value);
+        SetFields(framing, ("_camera", camera), ("_cube", cube));
         cube.localScale = new Vector3(2, 4, 1);
         Wait(0.01f);
         Assert.Equal(new Vector3(0, 0, -2f / Mathf.Tan(25 * Mathf.Deg2Rad)), camera.transform.position, new Vector3Comparer());
