@@ -76,9 +76,9 @@ public sealed class CompleteShapeSystem : ReactiveSystem<GameEntity>
             tile[mirrorAxis] = 2 * mirrorEdge - tile[mirrorAxis] + mirrorSign;
 
             // The fold is blocked if any mirrored tile falls outside the level or onto any shape.
-            bool hit1 = !_contexts.game.levelShape.Tiles.Contains(tile);
-            bool hit2 = _shapeEntityBuffer.Any(e => e.shape.Tiles.Contains(tile));
-            if (hit1 || hit2)
+            bool isOutsideLevel = !_contexts.game.levelShape.Tiles.Contains(tile);
+            bool isOnShape = _shapeEntityBuffer.Any(e => e.shape.Tiles.Contains(tile));
+            if (isOutsideLevel || isOnShape)
             {
                 return false;
             }

@@ -57,9 +57,9 @@ public class FoldShapeSystem : ReactiveSystem<GameEntity>
                     // still fold.
                     tile[mirrorAxis] = 2 * mirrorEdge - tile[mirrorAxis] + mirrorSign;
                     mirrorTiles.Add(tile);
-                    bool hit1 = !_contexts.game.levelShape.Tiles.Contains(tile);
-                    bool hit2 = _shapeEntityBuffer.Any(e => e.shape.Tiles.Contains(tile));
-                    if (hit1 || hit2)
+                    bool isOutsideLevel = !_contexts.game.levelShape.Tiles.Contains(tile);
+                    bool isOnShape = _shapeEntityBuffer.Any(e => e.shape.Tiles.Contains(tile));
+                    if (isOutsideLevel || isOnShape)
                     {
                         success = false;
                         break;

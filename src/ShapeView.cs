@@ -162,9 +162,9 @@ public class ShapeView : UnityView, IShapeListener, IShapeColorListener, IBeginD
 
                 _contexts.app.mainCamera.Value.transform.DOShakePosition(0.3f, 0.05f, 10, 90, false, true);
 
-                AudioEntity entity1 = _contexts.audio.CreateEntity();
-                entity1.AddAudio(_contexts.config.audio.Impact);
-                entity1.AddVolume(1f);
+                AudioEntity impactEntity = _contexts.audio.CreateEntity();
+                impactEntity.AddAudio(_contexts.config.audio.Impact);
+                impactEntity.AddVolume(1f);
 
                 Destroy(parent);
             })

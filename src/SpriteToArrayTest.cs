@@ -15,10 +15,10 @@ public class SpriteToArrayTest : MonoBehaviour
     private void Update()
     {
         var cameraFov = _camera.fieldOfView;
-        var num = 0.5f * (cameraFov - 10) * Mathf.Deg2Rad;
-        var z1 = (_cube.localScale.y / 2) / Mathf.Tan(num);
-        var z2 = (_cube.localScale.x / 2) / (Mathf.Tan(num) * _camera.aspect);
-        var dist = Mathf.Max(z1, z2);
+        var halfAngle = 0.5f * (cameraFov - 10) * Mathf.Deg2Rad;
+        var zH = (_cube.localScale.y / 2) / Mathf.Tan(halfAngle);
+        var zW = (_cube.localScale.x / 2) / (Mathf.Tan(halfAngle) * _camera.aspect);
+        var dist = Mathf.Max(zH, zW);
         _camera.transform.position = Vector3.zero.SetZ(-dist);
     }
 }
