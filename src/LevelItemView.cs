@@ -40,7 +40,7 @@ public class LevelItemView : MonoBehaviour, IPointerClickHandler
         {
             // Locked items are darkened 30% toward black and half transparent.
             _backgroundImage.color = Color.Lerp(_color, Color.black, 0.3f).SetA(0.5f);
-            _levelText.color = Color.Lerp(_color, Color.white, 0.5f).SetA(0.5f).SetA(0.5f); ; 
+            _levelText.color = Color.Lerp(_color, Color.white, 0.5f).SetA(0.5f);
         }
     }
 
