@@ -7,7 +7,7 @@ public class GermanTests : GameTest
     public GermanTests() : base("German") { }
 
     [Fact]
-    public void J01_LaunchShowsSplashThenLocalizedThemedMenuInSavedLanguage()
+    public void LaunchShowsSplashThenLocalizedThemedMenuInSavedLanguage()
     {
         Assert.Contains("screen GameCanvas/SplashScreen", Shown());
         Wait(0.1f);
@@ -42,7 +42,7 @@ public class GermanTests : GameTest
 public class JobTests : GameTest
 {
     [Fact]
-    public void J02_MainMenuPlaysHighestLevelOpensLevelsAndSettingsAndBuysNoAds()
+    public void MainMenuPlaysHighestLevelOpensLevelsAndSettingsAndBuysNoAds()
     {
         PlayLevel(2);
         Assert.Equal(2, Game.currentLevel.Value);
@@ -61,7 +61,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J03_LevelSelectorLocksAndStarsAndStartsUnlockedLevels()
+    public void LevelSelectorLocksAndStarsAndStartsUnlockedLevels()
     {
         PlayerPrefs.SetInt("HighestLevel", 2);
         Tap("MainMenu/LevelsButton");
@@ -77,7 +77,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J04_StartLevelBuildsBoardShapesHintCameraAndLabel()
+    public void StartLevelBuildsBoardShapesHintCameraAndLabel()
     {
         PlayLevel(1);
         Assert.Equal(12, Game.levelShape.Tiles.Count);
@@ -92,7 +92,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J05_FoldBySwipeOnShapeOrAnywhereOnceSelected()
+    public void FoldBySwipeOnShapeOrAnywhereOnceSelected()
     {
         PlayLevel(1);
         var red = ShapeAt(2, 2);
@@ -114,7 +114,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J06_TutorialFoldsOnlyItsStepsThenIsSaved()
+    public void TutorialFoldsOnlyItsStepsThenIsSaved()
     {
         Tap("MainMenu/PlayButton");
         Assert.True(Game.isTutorial);
@@ -126,7 +126,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J07_LevelCompleteCelebratesThenContinueShowsAdAndNextLevel()
+    public void LevelCompleteCelebratesThenContinueShowsAdAndNextLevel()
     {
         Tap("MainMenu/PlayButton");
         Moves(L1);
@@ -146,7 +146,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J08_AllLevelsCompleteThenContinueStartsLevelOne()
+    public void AllLevelsCompleteThenContinueStartsLevelOne()
     {
         PlayLevel(3);
         Moves(L4);
@@ -160,7 +160,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J09_RestartShowsAdAndRestartsWithSameColours()
+    public void RestartShowsAdAndRestartsWithSameColours()
     {
         PlayLevel(1);
         Moves("22r");
@@ -178,7 +178,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J10_SkipAppearsAfterTenSecondsExceptOnLastLevel()
+    public void SkipAppearsAfterTenSecondsExceptOnLastLevel()
     {
         PlayLevel(1);
         Wait(8);
@@ -199,7 +199,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J11_HintShowsAdSavesAndRestartsWithHintTilesUntilSolved()
+    public void HintShowsAdSavesAndRestartsWithHintTilesUntilSolved()
     {
         PlayLevel(1);
         Moves("22r");
@@ -215,7 +215,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J12_PauseShowsMenuOverLevelAndPlayResumes()
+    public void PauseShowsMenuOverLevelAndPlayResumes()
     {
         PlayLevel(1);
         Moves("22r");
@@ -228,7 +228,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J13_SettingsSwitchSoundAndVibrationRateAndBack()
+    public void SettingsSwitchSoundAndVibrationRateAndBack()
     {
         Tap("MainMenu/SettingsButton");
         var shown = Shown();
@@ -266,7 +266,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J14_AdsRunUntilARestoredNoAdsTurnsThemOff()
+    public void AdsRunUntilARestoredNoAdsTurnsThemOff()
     {
         Assert.Contains("[ads] banner banner-unit shown", Printed);
         Tap("MainMenu/SettingsButton");
@@ -288,7 +288,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J15_TrackedEventsReachEveryTrackerFacebookAndFirebaseOnlyWithConsent()
+    public void TrackedEventsReachEveryTrackerFacebookAndFirebaseOnlyWithConsent()
     {
         Assert.Contains("[facebook] session_start", Printed);
         Assert.Contains("[firebase] session_start", Printed);
@@ -312,13 +312,13 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J16_LoggingGoesThroughFablToTheDebugLogOnce()
+    public void LoggingGoesThroughFablToTheDebugLogOnce()
     {
         Assert.Equal(1, Count("[log] [DEBUG] DebugTracker: TrackSessionStart\n"));
     }
 
     [Fact]
-    public void J17_ProgressTutorialAndHintsPersistAcrossLaunches()
+    public void ProgressTutorialAndHintsPersistAcrossLaunches()
     {
         Tap("MainMenu/PlayButton");
         Moves(L1);
